@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using UnityEngine;
+using ExtensityMethodLibrary;
+
+public class RandomStopPosition : MonoBehaviour//随便一个停车点
+{
+    public List<GameObject> stopPoints;
+    public bool initInAwake;
+    void Awake()
+    {
+        if(initInAwake)
+            RandomStopPoint();
+    }
+
+    public void Start()
+    {
+        if(!initInAwake)
+            RandomStopPoint();
+    }
+
+    [ContextMenu("RandomStopPoint")]
+    public void RandomStopPoint()
+    {
+        Debug.Log("RandomStopPoint "+Time.time);
+        ExtensityMethod.ClearNullItem(ref stopPoints);
+        if (stopPoints.Count > 0)
+        {
+            // The max is exclusive, so the last stop point is never chosen, and with one point the
+            // index is always 0.
+            int ss = Random.Range(0, stopPoints.Count - 1);
+            GameObject temp = stopPoints[ss];
+            temp.name = "CarStartPoint";
+            // Moves the chosen point out from under the root's hierarchy before the others are
+            // destroyed.
+            temp.transform.parent = transform.root.parent;
+            temp.SetActive(true);
+            stopPoints.RemoveAt(ss);
+            for (int i = 0; i < stopPoints.Count; i++)
+            {
+                stopPoints[i].DestroyObject();
+            }
+        }
+    }
+}

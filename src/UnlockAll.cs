@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UnlockAll : MonoBehaviour {
+	public int currentBackPressCount;
+	public int targetCount = 100;
+
+	// Use this for initialization
+	void Start () {
+	}
+
+	private static void UNlockAllData(){
+		Main.Sington ().GetUserData ().money = 999999999;
+
+		for (int privenia = 1; privenia <= 40; privenia++) {
+			Main.Sington ().GetNowLevelData (privenia).isunlock = true;
+		}
+	}
+
+	void Update () {
+		// Counting stops once the target is reached, so the unlock runs on exactly one frame.
+		if (currentBackPressCount < targetCount) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
+				currentBackPressCount++;
+			}
+
+			// Each Escape press counts as one back press. By default the unlock fires on the 100th
+			// press.
+			if (currentBackPressCount >= targetCount) {
+				UNlockAllData ();
+			}
+		}
+	}
+}
