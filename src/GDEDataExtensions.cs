@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using GameDataEditor;
 using UnityEngine;
-public class GDEDataExtensions : MonoBehaviour 
+public static class GDEDataExtensions 
 {
 	static bool initDataFlag = true;
 	public static void InitGDEDataManager()
@@ -25,7 +25,7 @@ public class GDEDataExtensions : MonoBehaviour
 		return GDEDataManager.DataDictionary;
 	}
 	
-	public static bool TryGetCustom<T>(string key, out T value) where T : IGDEData, new()
+	public static bool TryGetCustom<T>(this string key, out T value) where T : IGDEData, new()
 	{
 		return GetDataDictionary().TryGetCustom(key, out value);
 	}
@@ -104,7 +104,7 @@ public class GDEDataExtensions : MonoBehaviour
 		return GetKeysList(schema);
 	}
 	
-	public static List<string> GetKeysList (string schema)
+	public static List<string> GetKeysList (this string schema)
 	{
 		List<string> dataKeyList = null;
 		InitGDEDataManager();
@@ -122,13 +122,13 @@ public class GDEDataExtensions : MonoBehaviour
 		return keysList;
 	}
 	
-	public static int GetElementIndex<T>(List<T> list, T data) where T : IGDEData, new()
+	public static int GetElementIndex<T>(this List<T> list, T data) where T : IGDEData, new()
 	{
 		string targetKey = IsNullOrEmpty(data) ? string.Empty : data.Key;
 		return GetElementIndex(list, targetKey);
 	}
 		
-	public static int GetElementIndex<T>(List<T> list, string targetKey) where T : IGDEData, new()
+	public static int GetElementIndex<T>(this List<T> list, string targetKey) where T : IGDEData, new()
 	{
 		int key = -1;
 		
@@ -171,7 +171,7 @@ public class GDEDataExtensions : MonoBehaviour
 	/// <summary>
 	/// A value with no key counts as empty, the same as null.
 	/// </summary>
-	public static bool IsNullOrEmpty<T>(T value) where T : IGDEData, new()
+	public static bool IsNullOrEmpty<T>(this T value) where T : IGDEData, new()
 	{
 		if( value == null || string.IsNullOrEmpty(value.Key) )
 		{
