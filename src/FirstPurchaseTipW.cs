@@ -33,7 +33,7 @@ public class FirstPurchaseTipW : ItemsTipW
         if(coinNumber > 0){
             Main.EarnMoney(coinNumber,false,false);
         }
-        if (rewardItemUnlockType != GameDataEditor.GDEUnlockTypeDataKeys.Default)
+        if (rewardItemUnlockType != GameDataEditor.GDEUnlockTypeDataKeys.None)
         {
             List<GameDataEditor.GDECarData> cars= null;
             if(Garage._intance != null){

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GameDataEditor;
+using ExtensityMethodLibrary;
 /// <summary>
 /// Cell for one level on the level-select screen; SetLevelData must run before the cell shows real
 /// data.

@@ -9,7 +9,7 @@ public class PagePoint1 : MonoBehaviour {
 	public float xDistance=10;
 	public float yDistance;
 	public Vector2 positionOffset;
-	public PageSelect selector;
+	public PageSelect2 selector;
 	public bool freashPositionInRuntime;
 
 	void Start () {

@@ -12,7 +12,7 @@ namespace UnityEngine
 		internal static List<GameObject> objects = new List<GameObject> ();
 		static List<Component> deferred = new List<Component> ();
 		internal static int deferDepth, assetDepth;
-		internal static bool inFrame;
+		internal static bool inFrame, buildingScene;
 		internal static string pendingScene;
 		static List<Object> destroyQueue = new List<Object> ();
 		static List<KeyValuePair<float, Object>> delayedDestroys = new List<KeyValuePair<float, Object>> ();
@@ -29,8 +29,10 @@ namespace UnityEngine
 
 		internal static void Reset ()
 		{
-			foreach (GameObject go in objects.ToArray ())
-				DestroyNow (go);
+			// What an OnDestroy makes while the scene is cleared goes too.
+			for (int round = 0; round < 10 && objects.Count > 0; round++)
+				foreach (GameObject go in objects.ToArray ())
+					DestroyNow (go);
 			objects.Clear ();
 			deferred.Clear ();
 			deferDepth = assetDepth = 0;
@@ -136,9 +138,18 @@ namespace UnityEngine
 		{
 			if (Object.IsNull (go))
 				throw new NullReferenceException ("AddComponent on a destroyed GameObject");
+			foreach (RequireComponent r in type.GetCustomAttributes (typeof (RequireComponent), true))
+				if (r.m_Type0 == typeof (RectTransform))
+					ToRectTransform (go);
+				else if (go.GetComponent (r.m_Type0) == null)
+					AddComponent (go, r.m_Type0);
 			Component c = (Component)Activator.CreateInstance (type, true);
 			c.go = go;
 			go.components.Add (c);
+			// Scenes and views stand in for what the editor saved, and the editor sends Reset to
+			// a component added there.
+			if (go.isAsset || buildingScene)
+				CallMessage (c, "Reset", null);
 			if (go.isAsset)
 				return c;
 			if (deferDepth > 0)
@@ -146,6 +157,29 @@ namespace UnityEngine
 			else
 				Wake (c);
 			return c;
+		}
+
+		/// <summary>
+		/// A UI object's Transform becomes a RectTransform in place, keeping its values and links.
+		/// </summary>
+		static void ToRectTransform (GameObject go)
+		{
+			Transform t = go.transform;
+			if (t is RectTransform)
+				return;
+			RectTransform rt = (RectTransform)Activator.CreateInstance (typeof (RectTransform), true);
+			rt.go = go;
+			rt.localPosition = t.localPosition;
+			rt.localRotation = t.localRotation;
+			rt.localScale = t.localScale;
+			rt._parent = t._parent;
+			rt.children = t.children;
+			if (t._parent != null)
+				t._parent.children [t._parent.children.IndexOf (t)] = rt;
+			foreach (Transform c in rt.children)
+				c._parent = rt;
+			go.components [go.components.IndexOf (t)] = rt;
+			typeof (GameObject).GetField ("_transform", BindingFlags.Instance | BindingFlags.NonPublic).SetValue (go, rt);
 		}
 
 		static void Wake (Component c)
@@ -580,18 +614,13 @@ namespace UnityEngine
 			go.activeSelfField = src.activeSelfField;
 			go.tag = src.tag;
 			go.layer = src.layer;
-			if (src.transform is RectTransform && !(go.transform is RectTransform)) {
-				go.components.Remove (go.transform);
-				RectTransform rt = (RectTransform)CloneMethod.Invoke (src.transform, null);
-				rt.children = new List<Transform> ();
-				rt._parent = null;
-				Fresh (rt, go);
-				go.components.Insert (0, rt);
-				typeof (GameObject).GetField ("_transform", BindingFlags.Instance | BindingFlags.NonPublic).SetValue (go, rt);
-			} else {
-				go.transform.localPosition = src.transform.localPosition;
-				go.transform.localRotation = src.transform.localRotation;
-				go.transform.localScale = src.transform.localScale;
+			go.transform.localPosition = src.transform.localPosition;
+			go.transform.localRotation = src.transform.localRotation;
+			go.transform.localScale = src.transform.localScale;
+			if (src.transform is RectTransform) {
+				ToRectTransform (go);
+				foreach (FieldInfo f in typeof (RectTransform).GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					f.SetValue (go.transform, f.GetValue (src.transform));
 			}
 			map [src] = go;
 			map [src.transform] = go.transform;

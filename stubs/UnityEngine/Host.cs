@@ -69,18 +69,32 @@ namespace UnityEngine
 		public static GameObject Find (string path) { return Engine.FindByPath (path, true); }
 
 		/// <summary>
-		/// Presses what the object holds: a button's onClick. False when nothing takes the click.
+		/// Presses what the object holds, as a tap does: its pointer handlers (down, up, click),
+		/// a button's onClick, a toggle's switch. False when nothing takes the click.
 		/// </summary>
 		public static bool Click (GameObject go)
 		{
 			if (go == null || !go.activeInHierarchy)
 				return false;
-			UI.Button button = go.GetComponent<UI.Button> ();
-			if (button != null && button.isActiveAndEnabled && button.interactable) {
-				button.onClick.Invoke ();
-				return true;
+			bool taken = false;
+			EventSystems.PointerEventData data = new EventSystems.PointerEventData ();
+			foreach (Component c in go.GetComponents<Component> ()) {
+				Behaviour b = c as Behaviour;
+				if (c.destroyed || (b != null && !b.isActiveAndEnabled) || (c is UI.Selectable && !((UI.Selectable)c).interactable))
+					continue;
+				if (c is EventSystems.IPointerDownHandler)
+					((EventSystems.IPointerDownHandler)c).OnPointerDown (data);
+				if (c is EventSystems.IPointerUpHandler)
+					((EventSystems.IPointerUpHandler)c).OnPointerUp (data);
+				if (c is EventSystems.IPointerClickHandler)
+					((EventSystems.IPointerClickHandler)c).OnPointerClick (data);
+				if (c is UI.Button)
+					((UI.Button)c).onClick.Invoke ();
+				if (c is UI.Toggle)
+					((UI.Toggle)c).isOn = !((UI.Toggle)c).isOn;
+				taken |= c is EventSystems.IEventSystemHandler || c is UI.Selectable;
 			}
-			return false;
+			return taken;
 		}
 
 		/// <summary>

@@ -216,6 +216,16 @@ namespace UnityEngine
 	/// </summary>
 	public class RectTransform : Transform
 	{
+		public Vector2 sizeDelta = new Vector2 (100f, 100f);
+		public Vector2 offsetMax;
+
 		internal RectTransform () { }
+
+		public Vector2 anchoredPosition {
+			get { return localPosition; }
+			set { localPosition = new Vector3 (value.x, value.y, localPosition.z); }
+		}
+
+		public Vector3 anchoredPosition3D { get { return localPosition; } set { localPosition = value; } }
 	}
 }

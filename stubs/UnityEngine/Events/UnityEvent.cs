@@ -67,4 +67,13 @@ namespace UnityEngine.Events
 
 		public void Invoke () { InvokeAll (new object[0]); }
 	}
+
+	public class UnityEvent<T0> : UnityEventBase
+	{
+		public void AddListener (UnityAction<T0> call) { runtime.Add (call); }
+
+		public void RemoveListener (UnityAction<T0> call) { runtime.Remove (call); }
+
+		public void Invoke (T0 arg0) { InvokeAll (new object[] { arg0 }); }
+	}
 }

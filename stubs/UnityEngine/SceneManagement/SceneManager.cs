@@ -51,9 +51,11 @@ namespace UnityEngine.SceneManagement
 			active = new Scene { name = sceneName, buildIndex = index };
 			Time.LevelLoaded ();
 			Engine.BeginDefer ();
+			Engine.buildingScene = true;
 			try {
 				scenes [index].Value ();
 			} finally {
+				Engine.buildingScene = false;
 				Engine.EndDefer ();
 			}
 		}

@@ -1,0 +1,51 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The first-purchase bonus, made on first use and kept across scenes. FirstPurchaseReward turns
+/// true once the bonus tip has paid out (FirstPurchaseTipW posts "PurchaseRewardEvent"); an action
+/// deferred until then runs at that moment, once.
+/// </summary>
+public class FirstPurchaseSingleton : MonoBehaviour
+{
+	const string rewardKey = "FirstPurchaseReward";
+	static FirstPurchaseSingleton _instance;
+
+	public static FirstPurchaseSingleton instance {
+		get {
+			if (_instance == null) {
+				GameObject go = new GameObject ("FirstPurchaseSingleton");
+				DontDestroyOnLoad (go);
+				_instance = go.AddComponent<FirstPurchaseSingleton> ();
+			}
+			return _instance;
+		}
+	}
+
+	/// <summary>
+	/// Set by a purchase made before the bonus, so its own animation follows the bonus tip.
+	/// </summary>
+	public Action actionAfterFirstRewardTip;
+
+	public bool FirstPurchaseReward { get { return PlayerPrefs.GetInt (rewardKey, 0) == 1; } }
+
+	void Awake () {
+		NotificationCenter.DefaultCenter.AddObserver (this, "PurchaseRewardEvent");
+	}
+
+	void PurchaseRewardEvent () {
+		PlayerPrefs.SetInt (rewardKey, 1);
+		Action action = actionAfterFirstRewardTip;
+		actionAfterFirstRewardTip = null;
+		if (action != null) {
+			action ();
+		}
+	}
+
+	/// <summary>
+	/// True while the first-purchase bonus is still to be had, so its button and tips show.
+	/// </summary>
+	public bool CheckButtonState () {
+		return !FirstPurchaseReward;
+	}
+}

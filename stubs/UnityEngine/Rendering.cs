@@ -1,0 +1,112 @@
+// Stand-in for the engine's rendering parts: art is a blank placeholder, renderers, cameras and
+// animators keep and report what is set; nothing is drawn.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Sprite : Object { }
+
+	public class Texture : Object { }
+
+	public class Material : Object
+	{
+		public Color color = Color.white;
+		Dictionary<string, Texture> textures = new Dictionary<string, Texture> ();
+
+		public void SetTexture (string name, Texture value) { textures [name] = value; }
+	}
+
+	public class Light : Behaviour
+	{
+		public Color color = Color.white;
+		public float intensity = 1f;
+	}
+
+	public class CanvasGroup : Component
+	{
+		public float alpha = 1f;
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public Material material;
+	}
+
+	public class SpriteRenderer : Renderer
+	{
+		public Sprite sprite;
+		public Color color = Color.white;
+	}
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60f;
+
+		/// <summary>
+		/// The first enabled camera tagged "MainCamera".
+		/// </summary>
+		public static Camera main {
+			get {
+				foreach (Camera c in Object.FindObjectsOfType<Camera> ())
+					if (c.enabled && c.CompareTag ("MainCamera"))
+						return c;
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// A simple perspective projection onto Screen.width × Screen.height; z is the depth.
+		/// </summary>
+		public Vector3 WorldToScreenPoint (Vector3 position)
+		{
+			Vector3 p = Quaternion.Inverse (transform.rotation) * (position - transform.position);
+			float f = Screen.height * 0.5f / Mathf.Tan (fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float z = Mathf.Abs (p.z) < 1e-6f ? 1e-6f : p.z;
+			return new Vector3 (Screen.width * 0.5f + p.x / z * f, Screen.height * 0.5f + p.y / z * f, p.z);
+		}
+	}
+
+	/// <summary>
+	/// Keeps its parameters and the state last played.
+	/// </summary>
+	public class Animator : Behaviour
+	{
+		public float speed = 1f;
+		Dictionary<string, object> parameters = new Dictionary<string, object> ();
+		string state;
+
+		public string playingState { get { return state; } }
+
+		public void SetBool (string name, bool value) { parameters [name] = value; }
+
+		public bool GetBool (string name)
+		{
+			object v;
+			return parameters.TryGetValue (name, out v) && (bool)v;
+		}
+
+		public void CrossFade (string stateName, float transitionDuration) { state = stateName; }
+	}
+
+	public struct Resolution
+	{
+		public int width, height;
+	}
+
+	/// <summary>
+	/// The host's screen, 1280×720 until the game sets a resolution.
+	/// </summary>
+	public static class Screen
+	{
+		public static int width = 1280, height = 720;
+
+		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
+
+		public static void SetResolution (int w, int h, bool fullscreen)
+		{
+			width = w;
+			height = h;
+		}
+	}
+}
