@@ -106,6 +106,11 @@ public static class Program
 			sb.Append (" (inactive)");
 		if (t.localPosition != Vector3.zero)
 			sb.Append (" at ").Append (t.position);
+		if (t.localScale != Vector3.one)
+			sb.Append (" scale ").Append (t.localScale);
+		UnityEngine.UI.Text text = t.GetComponent<UnityEngine.UI.Text> ();
+		if (text != null)
+			sb.Append (" \"").Append (text.text).Append ('"');
 		sb.Append (" [");
 		Component[] parts = t.GetComponents<Component> ();
 		for (int i = 1; i < parts.Length; i++)

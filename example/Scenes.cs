@@ -3,24 +3,22 @@
 // in for them.
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	public static void Register ()
 	{
 		Host.RegisterScene ("Loading", Loading);
 		Host.RegisterScene ("Cover", Cover);
-	}
-
-	static void Loading ()
-	{
+		Host.RegisterScene ("Garage", Garage);
+		Host.RegisterScene ("Shop", Shop);
+		Host.RegisterScene ("SceneSelect", SceneSelect);
+		Host.RegisterScene ("ingameDay", IngameDay);
 	}
 
 	/// <summary>
-	/// The first scene makes the singletons that live across scenes.
+	/// The level scene: empty until the level's own issue builds it.
 	/// </summary>
-	static void Cover ()
+	static void IngameDay ()
 	{
-		Main.Sington ();
-		ModeInfo.GetSington ();
 	}
 }

@@ -48,9 +48,9 @@ public class DailyBonusControl : MonoBehaviour
     {
         int nowDay = PlayerPrefs.GetInt(NowDay);//获取存到的当前天数,第一次是0
 
-        // NowDay is written only when a reward is claimed, so this compares today with the last
-        // claim day, not the last visit. On the first run it reads 0, which never equals a
-        // DayOfYear (1 to 366).
+        // NowDay is the day the panel last took a new day (or a reward was claimed), so the
+        // streak moves once a day. On the first run it reads 0, which never equals a DayOfYear
+        // (1 to 366).
         if (DateTime.Now.DayOfYear != nowDay)//判断当前天数和存储天数是否一致
         {
             //新的一天，初始化领取状态；
@@ -95,7 +95,7 @@ public class DailyBonusControl : MonoBehaviour
                 dayNumber = 0;
                 PlayerPrefs.SetInt(DayNumber, dayNumber);
             }
-
+            PlayerPrefs.SetInt(NowDay, DateTime.Now.DayOfYear);
         }
 
     }

@@ -150,7 +150,7 @@ public class FlyRewardsDemo : MonoBehaviour
                  // Money is credited only when the counting animation completes.
                  FlyRewards.PlayRewardAnim(count, moneyRewardText, moneyRewarAnim, () =>
                 {
-                    Main.EarnMoney(count);
+                    Main.EarnMoney(count, false, false);
                 });
 
 

@@ -30,6 +30,8 @@ public class GaragePeopleAI : MonoBehaviour
 
 	void OnEnable()
 	{
+		// OnEnable runs before Start, so the animator is looked up here too.
+		if(!animator) animator = GetComponent<Animator>();
 		if(_Camera == null)
 		{
 			_Camera = Camera.main;

@@ -8,6 +8,11 @@ namespace UnityEngine
 
 		public static bool isPlaying { get { return true; } }
 
+		/// <summary>
+		/// The folder the build runs from.
+		/// </summary>
+		public static string dataPath { get { return System.AppContext.BaseDirectory.TrimEnd ('/', '\\'); } }
+
 		public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene ().name; } }
 
 		public static int loadedLevel { get { return SceneManagement.SceneManager.GetActiveScene ().buildIndex; } }

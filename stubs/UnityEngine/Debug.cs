@@ -24,5 +24,10 @@ namespace UnityEngine
 		public static void LogException (Exception exception) { Console.WriteLine ("Exception: " + exception); }
 
 		public static void LogException (Exception exception, Object context) { LogException (exception); }
+
+		/// <summary>
+		/// Editor drawing: nothing is drawn.
+		/// </summary>
+		public static void DrawLine (Vector3 start, Vector3 end, Color color) { }
 	}
 }

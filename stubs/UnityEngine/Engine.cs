@@ -529,6 +529,7 @@ namespace UnityEngine
 					Time.FixedAdvance ();
 					Time.inFixed = true;
 					Each (LiveBehaviours (), "FixedUpdate");
+					Physics.Step ();
 					RunCoroutines (false, true);
 					Time.inFixed = false;
 				}

@@ -27,6 +27,7 @@ namespace UnityEngine
 		public static void Reset ()
 		{
 			Engine.Reset ();
+			Physics.Reset ();
 			SceneManager.Reset ();
 			Resources.Reset ();
 			Time.Reset ();
@@ -76,6 +77,17 @@ namespace UnityEngine
 		{
 			if (go == null || !go.activeInHierarchy)
 				return false;
+			// Input is handled inside a frame: a scene it loads comes at the frame's end.
+			Engine.inFrame = true;
+			try {
+				return Press (go);
+			} finally {
+				Engine.inFrame = false;
+			}
+		}
+
+		static bool Press (GameObject go)
+		{
 			bool taken = false;
 			EventSystems.PointerEventData data = new EventSystems.PointerEventData ();
 			foreach (Component c in go.GetComponents<Component> ()) {

@@ -11,6 +11,7 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color = Color.white;
+		public Vector2 mainTextureOffset;
 		Dictionary<string, Texture> textures = new Dictionary<string, Texture> ();
 
 		public void SetTexture (string name, Texture value) { textures [name] = value; }
@@ -30,7 +31,80 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material material;
+		public Material sharedMaterial;
+
+		public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
+	}
+
+	public class MeshRenderer : Renderer { }
+
+	public class SkinnedMeshRenderer : Renderer { }
+
+	public class LensFlare : Behaviour
+	{
+		public Color color = Color.white;
+		public float brightness = 1f;
+	}
+
+	public class Projector : Behaviour { }
+
+	/// <summary>
+	/// Keeps whether it plays; nothing is drawn.
+	/// </summary>
+	public class ParticleSystem : Component
+	{
+		bool playing;
+
+		public bool isPlaying { get { return playing; } }
+
+		public void Play () { playing = true; }
+
+		public void Stop () { playing = false; }
+	}
+
+	public class AnimationClip : Object
+	{
+		public float length = 1f;
+	}
+
+	public class AnimationState
+	{
+		public float speed = 1f;
+	}
+
+	/// <summary>
+	/// The legacy animation player: keeps the clip last played and each clip's state.
+	/// </summary>
+	public class Animation : Behaviour
+	{
+		public AnimationClip clip;
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState> ();
+		string playing;
+
+		public AnimationState this [string name] {
+			get {
+				AnimationState st;
+				if (!states.TryGetValue (name, out st))
+					states [name] = st = new AnimationState ();
+				return st;
+			}
+		}
+
+		public string playingClip { get { return playing; } }
+
+		public void CrossFade (string animation, float fadeLength = 0.3f) { playing = animation; }
+	}
+
+	/// <summary>
+	/// Editor drawing: nothing is drawn.
+	/// </summary>
+	public static class Gizmos
+	{
+		public static Color color;
+
+		public static void DrawLine (Vector3 from, Vector3 to) { }
+
+		public static void DrawSphere (Vector3 center, float radius) { }
 	}
 
 	public class SpriteRenderer : Renderer
@@ -86,7 +160,17 @@ namespace UnityEngine
 			return parameters.TryGetValue (name, out v) && (bool)v;
 		}
 
+		public void SetInteger (string name, int value) { parameters [name] = value; }
+
+		public void Play (string stateName) { state = stateName; }
+
 		public void CrossFade (string stateName, float transitionDuration) { state = stateName; }
+
+		public void SetLayerWeight (int layerIndex, float weight) { parameters ["layer" + layerIndex] = weight; }
+
+		public void SetLookAtWeight (float weight) { parameters ["lookAtWeight"] = weight; }
+
+		public void SetLookAtPosition (Vector3 lookAtPosition) { parameters ["lookAtPosition"] = lookAtPosition; }
 	}
 
 	public struct Resolution
@@ -108,5 +192,13 @@ namespace UnityEngine
 			width = w;
 			height = h;
 		}
+	}
+
+	/// <summary>
+	/// Combining meshes for drawing: nothing is drawn, so nothing changes.
+	/// </summary>
+	public static class StaticBatchingUtility
+	{
+		public static void Combine (GameObject staticBatchRoot) { }
 	}
 }

@@ -9,9 +9,10 @@ using System.Reflection;
 namespace UnityEngine
 {
 	/// <summary>
-	/// Marks a static method that builds the view (prefab) loaded from this Resources path.
+	/// Marks a static method that builds the view (prefab) loaded from this Resources path; a
+	/// method that serves several paths takes the path as its one parameter.
 	/// </summary>
-	[AttributeUsage (AttributeTargets.Method)]
+	[AttributeUsage (AttributeTargets.Method, AllowMultiple = true)]
 	public class ResourcesViewAttribute : Attribute
 	{
 		public string path;
@@ -24,7 +25,7 @@ namespace UnityEngine
 		static Dictionary<string, MethodInfo> views = new Dictionary<string, MethodInfo> ();
 		static HashSet<Assembly> scanned = new HashSet<Assembly> ();
 		static Dictionary<string, Object> loaded = new Dictionary<string, Object> ();
-		static readonly Type[] art = { typeof (AudioClip), typeof (Mesh) };
+		static readonly Type[] art = { typeof (AudioClip), typeof (Mesh), typeof (Sprite), typeof (Texture), typeof (Material) };
 
 		/// <summary>
 		/// The builder of a view; assemblies loaded since the last look are searched on a miss.
@@ -76,7 +77,7 @@ namespace UnityEngine
 				if (view != null) {
 					Engine.assetDepth++;
 					try {
-						res = (GameObject)view.Invoke (null, null);
+						res = (GameObject)view.Invoke (null, view.GetParameters ().Length == 1 ? new object[] { path } : null);
 					} finally {
 						Engine.assetDepth--;
 					}

@@ -43,7 +43,7 @@ namespace UnityEngine
 
 		public Vector3 right { get { return rotation * Vector3.right; } }
 
-		public Vector3 up { get { return rotation * Vector3.up; } }
+		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation (Vector3.up, value); } }
 
 		public Transform parent { get { return _parent; } set { SetParent (value, true); } }
 
@@ -150,6 +150,8 @@ namespace UnityEngine
 		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
 
 		public Vector3 InverseTransformDirection (Vector3 d) { return Quaternion.Inverse (rotation) * d; }
+
+		public Vector3 InverseTransformVector (Vector3 v) { return InverseTransformPoint (v) - InverseTransformPoint (Vector3.zero); }
 
 		public void Translate (Vector3 translation) { Translate (translation, Space.Self); }
 

@@ -91,7 +91,7 @@ namespace UnityEngine
 				return identity;
 			Vector3 r = Vector3.Cross (upwards, f);
 			if (r.magnitude < 1e-5f)
-				return FromTo (Vector3.forward, f); // upwards parallel to forward
+				return FromToRotation (Vector3.forward, f); // upwards parallel to forward
 			r = r.normalized;
 			Vector3 u = Vector3.Cross (f, r);
 			return FromAxes (r, u, f);
@@ -133,9 +133,11 @@ namespace UnityEngine
 			return Normalize (new Quaternion ((float)qx, (float)qy, (float)qz, (float)qw));
 		}
 
-		// Shortest rotation from one unit direction to another; half a turn about up when opposite.
-		static Quaternion FromTo (Vector3 from, Vector3 to)
+		// Shortest rotation from one direction to another; half a turn about up when opposite.
+		public static Quaternion FromToRotation (Vector3 from, Vector3 to)
 		{
+			from = from.normalized;
+			to = to.normalized;
 			float dot = Vector3.Dot (from, to);
 			if (dot < -0.999999f)
 				return AngleAxis (180f, Math.Abs (from.y) < 0.9f ? Vector3.up : Vector3.right);
