@@ -87,10 +87,8 @@ public static partial class Scenes
 		adItem.buttonimage = V.Button (ad.gameObject, "WatchAd", adItem.OnWatchAd).gameObject.AddComponent<Image> ();
 		V.Button (ad.gameObject, "Close", adItem.Close);
 
-		// Nothing else fills the level list, so play does as it opens the mode panel.
-		LevelSelect levels = LevelPanel (canvas);
-		Button play = V.Button (canvas, "Play", levels.InitState);
-		play.onClick.AddPersistentListener (g.Play);
+		LevelPanel (canvas);
+		V.Button (canvas, "Play", g.Play);
 
 		MoneyCounter (TopBar (canvas));
 		MoneyCounter (canvas, true);
@@ -98,10 +96,12 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The level and scene panel that the level modes show: the normal and hard level pages
-	/// with their page turners and stars, and the day or night switch.
+	/// The level and scene panel that the level modes show (its LevelSelect builds the list of the
+	/// chosen mode as it opens): the normal and hard level pages with their page turners, dots and
+	/// stars, and the day or night switch. A level icon lights its stars, marks the current level
+	/// and, while locked, shows its price on the unlock area that buys it.
 	/// </summary>
-	static LevelSelect LevelPanel (GameObject canvas)
+	static void LevelPanel (GameObject canvas)
 	{
 		GameObject go = V.Child (canvas, "LevelAndScenePanel");
 		LevelAndScenePanelControl panel = go.AddComponent<LevelAndScenePanelControl> ();
@@ -113,7 +113,14 @@ public static partial class Scenes
 		icon.gameObject.AddComponent<Button> ().onClick.AddPersistentListener (icon.OnClick);
 		icon.levelText = V.Text (icon.gameObject, "Level");
 		icon.lockimage = V.Child (icon.gameObject, "Lock");
-		icon.unlockPanelRoot = V.Child (icon.gameObject, "Unlock");
+		icon.currentBg = Resources.Load<Sprite> ("Icon/CurrentLevel");
+		icon.lightStarSprite = Resources.Load<Sprite> ("Icon/StarLight");
+		icon.darkStarSprite = Resources.Load<Sprite> ("Icon/StarDark");
+		Button unlock = V.Button (icon.gameObject, "Unlock", null);
+		LevelBuyButton buy = unlock.gameObject.AddComponent<LevelBuyButton> ();
+		buy.icon = icon;
+		unlock.onClick.AddPersistentListener (buy.OnClick);
+		icon.unlockPanelRoot = unlock.gameObject;
 		icon.unlockPriceText = V.Text (icon.unlockPanelRoot, "Price");
 		icon.stars = new Image[3];
 		for (int i = 0; i < icon.stars.Length; i++)
@@ -124,8 +131,6 @@ public static partial class Scenes
 		s.hardModeMaker = Pages (go, "HardLevels", icon, out s.sceneSelecterhard);
 		s.pageSelect = PageTurner (go, "Pager");
 		s.hardModePageSelectet = s.sceneSelecterhard.pageSelect = PageTurner (go, "HardPager");
-		PagePoint1 points = V.Child (go, "Points").AddComponent<PagePoint1> ();
-		points.selector = s.pageSelect;
 		s.levelStarsInfo = V.Text (go, "Stars");
 		s.hardLevelStarsInfoRoot = V.Child (go, "HardStars");
 		s.hardLevelStarsInfo = V.Text (s.hardLevelStarsInfoRoot, "Text");
@@ -133,7 +138,6 @@ public static partial class Scenes
 		Button day = V.Button (go, "DayNight", null);
 		day.onClick.AddPersistentListener (day.gameObject.AddComponent<DayAndNightSelect> ().ToggleDayAndNight);
 		V.ScaleTween (V.Child (day.gameObject, "Day"), "DayTime");
-		return s;
 	}
 
 	static LevelListMaker Pages (GameObject parent, string name, LevelIcon icon, out SceneSelect slide)
@@ -145,11 +149,16 @@ public static partial class Scenes
 		return maker;
 	}
 
+	/// <summary>
+	/// A page turner with its dots, off until LevelSelect shows it with its page count set.
+	/// </summary>
 	static SelectType1 PageTurner (GameObject parent, string name)
 	{
 		SelectType1 pager = V.Child (parent, name).AddComponent<SelectType1> ();
 		V.Button (pager.gameObject, "Next", pager.NextPage);
 		V.Button (pager.gameObject, "Last", pager.LastPage);
+		V.Child (pager.gameObject, "Points").AddComponent<PagePoint1> ().selector = pager;
+		pager.gameObject.SetActive (false);
 		return pager;
 	}
 

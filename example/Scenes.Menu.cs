@@ -95,7 +95,9 @@ public static partial class Scenes
 	/// <summary>
 	/// The title screen, the first scene: it makes the singletons that live across scenes. The title
 	/// ("Cover") opens the mode panel, where a tab chooses the mode and its play or unlock part
-	/// shows; the top bar, coin counter, back button, help and the social buttons sit beside.
+	/// shows (free ride's with the stars earned towards it); the top bar, coin counter, back
+	/// button, help, the special offers, the social buttons and the hidden unlock-all cheat sit
+	/// beside.
 	/// </summary>
 	static void Cover ()
 	{
@@ -104,6 +106,7 @@ public static partial class Scenes
 		GameObject canvas = new GameObject ("Canvas");
 		canvas.AddComponent<SetScreen> ();
 		canvas.AddComponent<BGMStayCtrl> ();
+		canvas.AddComponent<UnlockAll> ();
 		Cover cover = canvas.AddComponent<Cover> ();
 
 		GameObject title = V.Child (canvas, "Cover");
@@ -122,7 +125,9 @@ public static partial class Scenes
 		cover.careerButton = V.Child (panel, "Career");
 		cover.describleText = V.Text (panel, "Describe");
 		V.Button (Hidden (panel, "ShowPlayButton", "ShowPlayButton"), "Play", cover.PlayButtonClicked);
-		V.Button (Hidden (panel, "FreeMode", "FreeMode"), "Buy", cover.OnRealMoneyBuy);
+		GameObject free = Hidden (panel, "FreeMode", "FreeMode");
+		V.Button (free, "Buy", cover.OnRealMoneyBuy);
+		free.AddComponent<StarsShow> ().showStars = V.Text (free, "Stars");
 		Hidden (panel, "MissionMode", "MissionMode");
 
 		MoneyCounter (TopBar (canvas));
@@ -134,9 +139,32 @@ public static partial class Scenes
 		V.Button (help, "Next", helpCtrl.OnNext);
 		help.SetActive (false);
 
+		SpecialOffers (canvas);
 		Toggle social = V.Add<Toggle> (canvas, "Social");
 		social.onValueChanged.AddPersistentListener (social.gameObject.AddComponent<openOrclose> ().Click);
 		Hidden (canvas, "SocialButtons", "SocialButton");
+	}
+
+	/// <summary>
+	/// The special offers: the badge with the day's countdown shows the offers (each billed through
+	/// the SDK for its coins) under the "SpecialPanel" tween that a purchase hides.
+	/// </summary>
+	static void SpecialOffers (GameObject canvas)
+	{
+		SpecialOffserScroll offers = V.Add<SpecialOffserScroll> (canvas, "SpecialOffers");
+		Button badge = V.Button (offers.gameObject, "Timer", offers.showSpecialOfferItems);
+		offers.timerRoot = badge.gameObject;
+		offers.timerText = V.Text (offers.timerRoot, "Time");
+		offers.itemsRoot = V.Child (offers.gameObject, "Items");
+		badge.onClick.AddPersistentListener (V.ScaleTween (offers.itemsRoot, "SpecialPanel").Show);
+		for (int i = 1; i <= 8; i++) {
+			GameDataEditor.GDEUnLockItemData item = Panels.Item ("specialOfferUnlockItem" + i);
+			Button buy = V.Button (offers.itemsRoot, item.Key, null);
+			SpecialOfferButton offer = buy.gameObject.AddComponent<SpecialOfferButton> ();
+			buy.onClick.AddPersistentListener (offer.ClickBuy);
+			offer.key = item.purchaseId;
+			offer.AddCoin = item.coin;
+		}
 	}
 
 	/// <summary>
@@ -154,18 +182,8 @@ public static partial class Scenes
 		coins.addButtonImage = coins.addButton.gameObject.AddComponent<Image> ();
 		coins.normalSprite = Resources.Load<Sprite> ("Icon/Coins");
 		coins.disableAddButtonSprite = Resources.Load<Sprite> ("Icon/CoinsNoAdd");
-		for (int i = 1; i <= 5; i++) {
-			GameDataEditor.GDEUnLockItemData item;
-			("cashPackUnlock" + i).TryGetCustom (out item);
-			BuyCashButton pack = V.Add<BuyCashButton> (canvas, "CashPack" + i);
-			V.Button (pack.gameObject, "Buy", pack.ClickBuy);
-			pack.key = item.purchaseId;
-			pack.AddCoin = item.coin;
-			pack.price = float.Parse (item.usd.TrimStart ('$', ' '), System.Globalization.CultureInfo.InvariantCulture);
-			pack.addText = V.Text (pack.gameObject, "Coin");
-			pack.priceText = V.Text (pack.gameObject, "Price");
-			pack.FillInfo ();
-		}
+		for (int i = 1; i <= 5; i++)
+			PanelsShop.CashButton (V.Button (canvas, "CashPack" + i, null).gameObject, Panels.Item ("cashPackUnlock" + i), true);
 		BackButton (canvas, "Garage");
 	}
 

@@ -16,9 +16,13 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The level scene: empty until the level's own issue builds it.
+	/// The fail panel's skip-level-by-ad button: it shows only where a next level is locked
+	/// outside free and mission modes; an ad watched unlocks that level and starts it.
 	/// </summary>
-	static void IngameDay ()
+	internal static GameObject SkipLevelButton (GameObject parent)
 	{
+		RewardWatchAdButton ad = Views.Add<RewardWatchAdButton> (parent, "SkipLevel");
+		ad.gameObject.AddComponent<WatchADsToSkipLevel> ().watchADToSkipLevel = ad;
+		return ad.gameObject;
 	}
 }

@@ -13,6 +13,7 @@ public class CarParkGameRule : MonoBehaviour
 	public static CarParkGameRule instanse { get { return single; } }
 
 	public RCCCarControllerV2 userCar;
+	RCCDashboardInputs dashboard;
 	public FollowCamera followCamera;
 	public RoadMapCreator roadMapCreator;
 
@@ -76,6 +77,7 @@ public class CarParkGameRule : MonoBehaviour
 	void Start()
 	{
 		uiCtrl = FindObjectOfType<CarParkUICtrl>();
+		dashboard = FindObjectOfType<RCCDashboardInputs>();
 		if (uiCtrl != null) {
 			if (uiCtrl.gameRule == null)
 				uiCtrl.gameRule = this;
@@ -145,6 +147,12 @@ public class CarParkGameRule : MonoBehaviour
 
 	void Update()
 	{
+		// The dashboard only keeps what it is given: the car's readout goes to it each frame.
+		if (dashboard != null) {
+			dashboard.RPM = userCar.EngineRPM;
+			dashboard.KMH = Mathf.Abs(userCar.speed);
+			dashboard.Gear = userCar.speed < -0.5f ? -1 : 1;
+		}
 		// The pause panel stops the game until it is hidden again.
 		bool paused = !isEnd && uiCtrl != null && uiCtrl.pause != null && uiCtrl.pause.activeSelf;
 		if (paused != wasPaused) {

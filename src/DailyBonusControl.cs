@@ -49,10 +49,11 @@ public class DailyBonusControl : MonoBehaviour
         int nowDay = PlayerPrefs.GetInt(NowDay);//获取存到的当前天数,第一次是0
 
         // NowDay is the day the panel last took a new day (or a reward was claimed), so the
-        // streak moves once a day. On the first run it reads 0, which never equals a DayOfYear
-        // (1 to 366).
+        // streak moves once a day, and only after a day that was claimed. On the first run it
+        // reads 0, which never equals a DayOfYear (1 to 366).
         if (DateTime.Now.DayOfYear != nowDay)//判断当前天数和存储天数是否一致
         {
+            bool claimed = HasGot_NomalReward();
             //新的一天，初始化领取状态；
             PlayerPrefs.SetInt(HasGotReward, 0);
             PlayerPrefs.SetInt(HasGotADsReward, 0);
@@ -83,7 +84,7 @@ public class DailyBonusControl : MonoBehaviour
                 dayNumber = 0;//今天为1号
                 PlayerPrefs.SetInt(DayNumber, dayNumber);
             }
-            else if (DateTime.Now.DayOfYear - nowDay == 1)
+            else if (DateTime.Now.DayOfYear - nowDay == 1 && claimed)
             {
                 //今天是连续的一天
                 dayNumber += 1;
@@ -251,7 +252,7 @@ public class DailyBonusControl : MonoBehaviour
 
     public static bool HasGotAdsReward()
     {
-        if (PlayerPrefs.GetInt("HasGotADsReward") == 0)
+        if (PlayerPrefs.GetInt("HasGotADsReward") == 0 || PlayerPrefs.GetInt("NowDay") != DateTime.Now.DayOfYear)
         {
             return false;
         }

@@ -201,6 +201,7 @@ public class FirstPurchaseItem : ZallalinComponent
         Main.SellUnlockItems(item);
         item = GDEDataExtensions.TryGetCustom<GameDataEditor.GDEUnLockItemData>(item.Key);
         FillInfo(item);
+        FirstPurchaseSingleton.instance.ShowRewardTip();
 
     }
 

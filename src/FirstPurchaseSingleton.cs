@@ -1,10 +1,12 @@
 using System;
+using milaTor.Widget;
 using UnityEngine;
 
 /// <summary>
 /// The first-purchase bonus, made on first use and kept across scenes. FirstPurchaseReward turns
 /// true once the bonus tip has paid out (FirstPurchaseTipW posts "PurchaseRewardEvent"); an action
-/// deferred until then runs at that moment, once.
+/// deferred until then runs at that moment, once. The first paid offer or remove-ads purchase
+/// brings the tip (ShowRewardTip).
 /// </summary>
 public class FirstPurchaseSingleton : MonoBehaviour
 {
@@ -39,6 +41,16 @@ public class FirstPurchaseSingleton : MonoBehaviour
 		actionAfterFirstRewardTip = null;
 		if (action != null) {
 			action ();
+		}
+	}
+
+	/// <summary>
+	/// After a paid purchase: the bonus tip opens while the bonus is still to be had and the tip
+	/// is not already open.
+	/// </summary>
+	public void ShowRewardTip () {
+		if (!FirstPurchaseReward && WidgetManager.Instance.GetWidget (WidgetName.FirstPurchaseTipPanel) == null) {
+			WidgetManager.Instance.Push (WidgetName.FirstPurchaseTipPanel, true, false, false, false);
 		}
 	}
 

@@ -205,11 +205,11 @@ public class Garage : ZallalinComponent
 	
 	
 	/// <summary>
-	/// Saves the selected car as the player's current car and resets any locked preview before
+	/// Saves the selected car, if unlocked, as the current car and resets any locked preview before
 	/// play.
 	/// </summary>
 	public void CheckCarSurface(){
-		Main.Sington().GetUserData().nowcar=GetNowCar().Key;
+		if(GetNowCar().isunlock)Main.Sington().GetUserData().nowcar=GetNowCar().Key;
 		var data=cars[nowCar];
 		
 		CheckCarSurface( data);

@@ -52,6 +52,8 @@ public class LevelAndScenePanelControl : MonoBehaviour
 				levelBg.sprite = bgNormal;
 			}
 		}
+		// The level list (LevelSelect beside this) is built for the mode just chosen.
+		SendMessage("InitState", SendMessageOptions.DontRequireReceiver);
 	}
 
 

@@ -117,9 +117,9 @@ public class LevelIcon : MonoBehaviour {
 		}
 		SetStarInfo (starCount);
 		unlockPanelRoot.ToggleOjectActive (false);
-		// Only the current level (nowlevel) gets the highlight background; the sprite is not reset
-		// for other levels here.
-		if(currentBg!=null&&level==Main.Sington().GetUserData().nowlevel){
+		// Only the current level of the mode (nowModeLevel) gets the highlight background; the
+		// sprite is not reset for other levels here.
+		if(currentBg!=null&&level==Main.Sington().nowModeLevel){
 			GetComponent<Image> ().sprite = currentBg;
 		}
 	}

@@ -122,7 +122,7 @@ public class ModeInfo : MonoBehaviour
     public bool UnlockFreeMode
     {
         get {
-            return PlayerPrefsIntToBool(FreeModeIsUnLockPrefs);
+            return PlayerPrefsIntToBool(FreeModeIsUnLockPrefs) || NowStarNumber() >= unlockStarsNumber;
         }
         set {
             BoolToPlayerPrefsInt(FreeModeIsUnLockPrefs, value);

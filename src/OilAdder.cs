@@ -1,9 +1,10 @@
 using UnityEngine;
 using GameDataEditor;
+using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
 /// The car's fuel, kept in the user data (gameOil of MaxOil): in free ride and missions it runs
-/// down while the gas pedal is held (decreaseOil), a full tank in oilUseEmptyTime seconds.
+/// down while the gas pedal is held (decreaseOil, or its axis), a full tank in oilUseEmptyTime seconds.
 /// </summary>
 public class OilAdder : MonoBehaviour
 {
@@ -38,7 +39,9 @@ public class OilAdder : MonoBehaviour
 
 	void Update()
 	{
-		if (!decreaseOil || !(ModeInfo.GetSington().IsInFreeMode || ModeInfo.GetSington().IsInMissionMode))
+		// The pedal drives the gas axis, so a held axis is the pedal held too.
+		bool held = decreaseOil || CrossPlatformInputManager.GetAxis("Vertical") > 0f;
+		if (!held || !(ModeInfo.GetSington().IsInFreeMode || ModeInfo.GetSington().IsInMissionMode))
 			return;
 		GDEUserDataData user = Main.Sington().GetUserData();
 		if (user.gameOil > 0f && user.oilUseEmptyTime > 0f)

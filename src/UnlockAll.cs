@@ -12,7 +12,8 @@ public class UnlockAll : MonoBehaviour {
 	private static void UNlockAllData(){
 		Main.Sington ().GetUserData ().money = 999999999;
 
-		for (int privenia = 1; privenia <= 40; privenia++) {
+		// Up to 40, while the mode has the level: hard mode has fewer.
+		for (int privenia = 1; privenia <= 40 && !Main.Sington ().GetNowLevelData (privenia).IsNullOrEmpty (); privenia++) {
 			Main.Sington ().GetNowLevelData (privenia).isunlock = true;
 		}
 	}

@@ -37,6 +37,7 @@ public class UsdRemoveADButton : ZallalinComponent, IPointerUpHandler, IEventSys
 		ZallalinSDK.Instance().CloseAdMobeInterstitialAllTheTime();
 		this.ShowItemAniamtor();
 		this.Close();
+		FirstPurchaseSingleton.instance.ShowRewardTip();
 	}
 
 	public void Close()

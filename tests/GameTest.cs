@@ -1,5 +1,5 @@
-// The base of every test: a clean engine (no objects, empty PlayerPrefs, data loaded afresh), the
-// example's scenes registered, and the log captured.
+// The base of every test: a clean engine (no objects, empty PlayerPrefs, data loaded afresh, bills
+// unpaid and no ad ready), the example's scenes registered, and the log captured.
 using System;
 using System.IO;
 using GameDataEditor;
@@ -17,6 +17,7 @@ public abstract class GameTest : IDisposable
 	{
 		Console.SetOut (log);
 		Host.Reset ();
+		ZallalinSDK.TestPaid = ZallalinSDK.TestAdReady = false;
 		GDEDataManager.Init ("gde_data", false);
 		Scenes.Register ();
 	}
@@ -29,9 +30,15 @@ public abstract class GameTest : IDisposable
 		Host.Step ();
 	}
 
+	/// <summary>
+	/// As a person does: waits (a second at most) for the object to show, then taps it.
+	/// </summary>
 	protected static void Click (string path)
 	{
-		Assert.True (Host.Click (Host.Find (path)), "nothing to click at " + path);
+		for (int frames = 0; !Host.Click (Host.Find (path)); frames++) {
+			Assert.True (frames < 50, "nothing to click at " + path);
+			Host.Step ();
+		}
 		Host.Step ();
 	}
 }

@@ -22,6 +22,7 @@ public class MenuTests : GameTest
 		Cover ();
 		Main main = Main.Sington ();
 		ModeInfo info = ModeInfo.GetSington ();
+		Click ("Canvas/Cover/Start");
 		Click ("Canvas/ModelPanel/CareerTab");
 		Click ("Canvas/ModelPanel/ShowPlayButton/Play");
 		Assert.Equal ("Loading", Application.loadedLevelName);

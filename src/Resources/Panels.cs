@@ -78,19 +78,22 @@ public static class Panels
 	}
 
 	/// <summary>
-	/// The prize wheel: only the panel and the daily free-spin state; the game has no wheel.
+	/// The prize wheel: its daily free spin and the prize it shows.
 	/// </summary>
 	[ResourcesView ("SpinPrizeWheelPanel")]
 	static GameObject Spin ()
 	{
 		Widget w = Panel<Widget> (WidgetName.SpinPrizeWheelPanel);
-		w.gameObject.AddComponent<DailyLotteryReward> ();
+		DailyLotteryReward lottery = w.gameObject.AddComponent<DailyLotteryReward> ();
+		Views.Button (w.gameObject, "Spin", lottery.OnNormalLottery);
+		lottery.prizeText = Views.Text (w.gameObject, "Prize");
 		return w.gameObject;
 	}
 
 	/// <summary>
-	/// Mode cards left to right (normal levels chosen first), the play button and the unlock
-	/// panel that a locked card shows and fills in. The prices are the unlock records so named.
+	/// Mode cards left to right (normal levels chosen first), the play button that an unlocked
+	/// card shows and the unlock panel that a locked one shows and fills in. The prices are the
+	/// unlock records so named.
 	/// </summary>
 	[ResourcesView ("ModesSelectPanel")]
 	static GameObject Modes ()
@@ -105,14 +108,15 @@ public static class Panels
 			Mode<ModeSelect_FreeRide> (select, "Free Ride", "freeModeUnlock")
 		};
 		((ModeSelect_Level)modes [1]).isHardLevel = true;
+		GameObject play = Views.Button (select.gameObject, "Play", select.OnPlayCurrentSeelctMode).gameObject;
 		for (int i = 0; i < modes.Length; i++) {
 			modes [i].transform.localPosition = new Vector3 (-300 + 200 * i, 0, 0);
 			modes [i].unLockType = unlock;
 			modes [i].lockStateItems.Add (unlock.gameObject);
+			modes [i].hasUnLockStateItems.Add (play);
 			select.modeList.Add (modes [i]);
 		}
 		select.currentModeButton = modes [0];
-		Views.Button (select.gameObject, "Play", select.OnPlayCurrentSeelctMode);
 		return w.gameObject;
 	}
 

@@ -28,7 +28,7 @@ public static class PanelsShop
 	/// A BuyCashButton selling the record's coins at its price, filled as the editor's FillInfo
 	/// leaves it.
 	/// </summary>
-	static BuyCashButton CashButton (GameObject go, GDEUnLockItemData data, bool clickBuys)
+	public static BuyCashButton CashButton (GameObject go, GDEUnLockItemData data, bool clickBuys)
 	{
 		BuyCashButton cash = go.AddComponent<BuyCashButton> ();
 		cash.key = data.purchaseId;
@@ -44,16 +44,14 @@ public static class PanelsShop
 	}
 
 	/// <summary>
-	/// The first-purchase offer: its purchase opens the first-purchase reward tip.
+	/// The first-purchase offer: as the first paid purchase it brings the first-purchase reward
+	/// tip (FirstPurchaseSingleton).
 	/// </summary>
 	[ResourcesView ("FirstPurchasePanel")]
 	static GameObject FirstPurchase ()
 	{
 		FirstPurchaseW w = Panels.Panel<FirstPurchaseW> (WidgetName.FirstPurchasePanel);
-		FirstPurchaseItem item = Offer (w, "specialOfferPack");
-		WidgetButton tip = Panels.PanelButton (w.gameObject, "RewardTip", WidgetName.FirstPurchaseTipPanel, false);
-		tip.gameObject.SetActive (false);
-		item.purchaseReward.AddPersistentListener (tip.OnPushClick);
+		Offer (w, "specialOfferPack");
 		return w.gameObject;
 	}
 

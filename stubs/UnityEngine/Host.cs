@@ -77,6 +77,10 @@ namespace UnityEngine
 		{
 			if (go == null || !go.activeInHierarchy)
 				return false;
+			// A zero-scaled object has no area to tap.
+			for (Transform t = go.transform; t != null; t = t.parent)
+				if (t.localScale.x == 0f || t.localScale.y == 0f)
+					return false;
 			// Input is handled inside a frame: a scene it loads comes at the frame's end.
 			Engine.inFrame = true;
 			try {

@@ -15,6 +15,15 @@ namespace UnityEngine
 		Dictionary<string, Texture> textures = new Dictionary<string, Texture> ();
 
 		public void SetTexture (string name, Texture value) { textures [name] = value; }
+
+		public Texture mainTexture {
+			get {
+				Texture t;
+				textures.TryGetValue ("_MainTex", out t);
+				return t;
+			}
+			set { textures ["_MainTex"] = value; }
+		}
 	}
 
 	public class Light : Behaviour

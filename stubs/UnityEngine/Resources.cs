@@ -94,8 +94,10 @@ namespace UnityEngine
 				return ((GameObject)res).GetComponent (systemTypeInstance);
 			if (res != null && systemTypeInstance.IsInstanceOfType (res))
 				return res;
-			if (Array.Exists (art, t => systemTypeInstance.IsAssignableFrom (t) && t == systemTypeInstance)) {
-				Object blank = (Object)Activator.CreateInstance (systemTypeInstance, true);
+			// An untyped load of art gets a blank texture, the art the game loads that way.
+			Type blankType = systemTypeInstance == typeof (Object) && res == null ? typeof (Texture) : systemTypeInstance;
+			if (Array.Exists (art, t => t == blankType)) {
+				Object blank = (Object)Activator.CreateInstance (blankType, true);
 				blank.name = Path.GetFileName (path);
 				return blank;
 			}

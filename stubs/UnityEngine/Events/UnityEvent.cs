@@ -54,7 +54,8 @@ namespace UnityEngine.Events
 		{
 			UnityEventBase copy = (UnityEventBase)Activator.CreateInstance (GetType (), true);
 			foreach (PersistentCall p in persistent)
-				copy.persistent.Add (new PersistentCall { target = (Object)Engine.RemapValue (p.target, map), method = p.method, args = p.args });
+				copy.persistent.Add (new PersistentCall { target = (Object)Engine.RemapValue (p.target, map), method = p.method,
+					args = p.args == null ? null : Array.ConvertAll (p.args, a => Engine.RemapValue (a, map)) });
 			return copy;
 		}
 	}
