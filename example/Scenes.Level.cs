@@ -39,6 +39,8 @@ public static partial class Scenes
 		V.Child (arrow.gameObject, "Arrow");
 
 		LevelHud (rule, cam);
+		LevelGoals (rule);
+		LevelWorld (rule);
 	}
 
 	/// <summary>

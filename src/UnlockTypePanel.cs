@@ -384,6 +384,7 @@ public class UnlockTypePanel : ZallalinComponent {
         if(dollarPurchaseRemoveAd){
         }
         UnlockSuccess();
+        FirstPurchaseSingleton.instance.ShowRewardTip();
     }
 
     private void CheckActionAfterFirstPurchase()
