@@ -94,6 +94,16 @@ public static partial class Scenes
 		BoxCollider cube = V.Add<BoxCollider> (go, "ParkCube");
 		cube.size = new Vector3 (1.8f, 1, 4);
 		cube.center = new Vector3 (0, 0.8f, 0);
+		// What the world knows the car by: its layer (traffic brakes for it, doors open for it), the
+		// body "carBody" that doors check, and its main trigger, whose entering wakes an animal zone
+		// and whose leaving removes traffic it ran into.
+		go.layer = LayerMask.NameToLayer ("Car");
+		BoxCollider body = V.Add<BoxCollider> (go, "carBody");
+		body.size = box.size;
+		body.center = box.center;
+		BoxCollider main = V.Add<BoxCollider> (go, "CarMainTrigger");
+		main.isTrigger = true;
+		main.size = new Vector3 (3, 2, 6);
 		RCCCarControllerV2 car = go.AddComponent<RCCCarControllerV2> ();
 		PartyBus bus = go.AddComponent<PartyBus> ();
 		bus.body = new Material { name = "Body" };

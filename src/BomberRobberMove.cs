@@ -94,7 +94,7 @@ public class BomberRobberMove : normalRobberMove
             // The fill reaches 1 when bombTimeLeft equals the animation duration: with interval 10
             // and duration 1, 5.5 seconds left gives 0.5. An interval equal to the duration
             // divides by zero.
-            headInfo.FreshFill( 0, 1-(bombTimeLeft- bombCreateAnimationDuration)/(bombTimeInterval- bombCreateAnimationDuration));
+            headInfo.FreshFill( 1-(bombTimeLeft- bombCreateAnimationDuration)/(bombTimeInterval- bombCreateAnimationDuration), 0);
             headInfo.FreshInfoDirectionAndScale();
         }
     }

@@ -57,6 +57,7 @@ public class BusParkMission : MonoBehaviour
 	void Over()
 	{
 		list[0].WalkToTarget(info.list, true);
+		Invoke ("NextPeople", 2f);
 	}
 
 	void SetGetReady()
@@ -75,7 +76,7 @@ public class BusParkMission : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// After parking, waits until every person is inactive, then removes itself and posts
+	/// After parking, waits until every passenger is in (hidden), then removes itself and posts
 	/// "BusPeopleGoInOver".
 	/// </summary>
 	void Update()
@@ -83,7 +84,7 @@ public class BusParkMission : MonoBehaviour
 		if (!detect)
 			return;
 		for (int i = 0; i < list.Count; i++) {
-			if (list [i].gameObject.activeSelf) {
+			if (list [i].people.gameObject.activeSelf) {
 				return;
 			}
 		}

@@ -45,12 +45,14 @@ public class CarParkGameRule : MonoBehaviour
 	public float backwardEngineRpmPercent = 0.5f;
 
 	[SerializeField] float catchDistance = 5f;
-	[SerializeField] int hurtHpOffset = 1;
+	// HP is on the cars' records' scale (hundreds, as the garage's bars); a bomb takes this much,
+	// so a car has hp / hurtHpOffset lives, one HUD icon each.
+	[SerializeField] int hurtHpOffset = 100;
 
 	CarParkUICtrl uiCtrl;
 	int fullHp;
 	bool isEnd, wasPaused, parked;
-	int goodsTotal, goodsDone, guideNum, guideReward;
+	int goodsTotal, goodsDone, guideNum, guideReward, missSeen;
 	HashSet<normalRobberMove> caught = new HashSet<normalRobberMove>();
 
 	bool InFree { get { return ModeInfo.GetSington().IsInFreeMode; } }
@@ -72,6 +74,10 @@ public class CarParkGameRule : MonoBehaviour
 			followCamera = FindObjectOfType<FollowCamera>();
 		if (roadMapCreator == null)
 			roadMapCreator = FindObjectOfType<RoadMapCreator>();
+		// The free ride's checkpoints are only for the free ride.
+		FreeModeCheckPointManager checkPoints = FindObjectOfType<FreeModeCheckPointManager>();
+		if (checkPoints != null)
+			checkPoints.gameObject.SetActive(InFree);
 	}
 
 	void Start()
@@ -81,7 +87,8 @@ public class CarParkGameRule : MonoBehaviour
 		if (uiCtrl != null) {
 			if (uiCtrl.gameRule == null)
 				uiCtrl.gameRule = this;
-			uiCtrl.InitFullHp(fullHp);
+			uiCtrl.InitFullHp(Mathf.CeilToInt((float)fullHp / hurtHpOffset));
+			FreshHp();
 		}
 		PartyBus bus = userCar.GetComponent<PartyBus>();
 		if (bus != null) {
@@ -99,6 +106,9 @@ public class CarParkGameRule : MonoBehaviour
 		ThiefRoadContorller road = ThiefRoadContorller._instance;
 		if (road != null) {
 			road.InitPlayerCar(userCar.transform);
+			// Free ride has no chase: the road's robbers are never set off.
+			if (InFree)
+				road.CloseAll();
 			CriminalCameraTrack criminalCamera = FindObjectOfType<CriminalCameraTrack>();
 			if (criminalCamera != null)
 				road.SetCriminalCamera(criminalCamera);
@@ -174,7 +184,19 @@ public class CarParkGameRule : MonoBehaviour
 		}
 		if (InMission)
 			NextMissionMoto();
+		else if (ThiefMiss > missSeen)
+			NextAfterEscape();
 		CatchNearThieves();
+	}
+
+	/// <summary>
+	/// An escaped thief's robber hides its bike; the next bike comes out as after a catch.
+	/// </summary>
+	void NextAfterEscape()
+	{
+		missSeen = ThiefMiss;
+		if (startnum + 1 < motos.Count)
+			DOVirtual.DelayedCall(2f, () => motos[++startnum].gameObject.SetActive(true), false);
 	}
 
 	void NextMissionMoto()
@@ -344,8 +366,11 @@ public class CarParkGameRule : MonoBehaviour
 			uiCtrl.FreashGoodData2(goods.totleGoods + "/" + goods.goods.Length);
 	}
 
+	// Only the level's park points deliver; a bus stop's bay boards its passengers instead.
 	void ParkComplete(NotificationCenter.Notification note)
 	{
+		if (!Mission_ParkPoints.Contains(note.sender.transform))
+			return;
 		parked = true;
 		CheckMission();
 	}

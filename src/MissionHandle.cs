@@ -80,8 +80,9 @@ public class MissionHandle : MonoBehaviour {
 		for (int i=0; i < nodes.Length; i++) {
 			if(Application.isPlaying)
 			{
-				// In play mode Destroy is deferred, so the old nodes still exist when the new ones
-				// are added.
+				// In play mode Destroy is deferred, so the old nodes are taken off first; otherwise
+				// InitNodes would link and start them.
+				nodes[i].transform.parent = null;
 				Destroy(nodes[i].gameObject);
 			}
 			else

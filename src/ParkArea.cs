@@ -56,7 +56,7 @@ public class ParkArea : MonoBehaviour {
 					NotificationCenter.DefaultCenter.PostNotification(this,ParkCompleteSendMessge);
 				}			
 				if(bar)
-					bar.SetBar (progress);
+					bar.SetBar (time / completeTime);
 			} else {
 				time = 0;
 			}

@@ -134,13 +134,13 @@ public class ThiefRoadContorller : MonoBehaviour {
                     newPrefab.transform.localPosition = oldPrefab.transform.localPosition;
                     newPrefab.transform.localRotation = oldPrefab.transform.localRotation;
                     newPrefab.transform.localScale = oldPrefab.transform.localScale;
-                    oldPrefab.gameObject.name = oldPrefab.gameObject.name;
+                    newPrefab.gameObject.name = oldPrefab.gameObject.name;
                     normalRobberMove.PasteComponent (newPrefab, oldPrefab, true);
                     // The list slot is updated before the old object goes, so Robbers never points
                     // at the destroyed robber.
                     Robbers [i] = newPrefab;
-                    // CarChecks still holds the old CarCheck objects; once destroyed they read as
-                    // null and are skipped by OpenAll and CloseAll.
+                    // The new robber's CarCheck takes the old one's place, so OpenAll and CloseAll reach it.
+                    CarChecks [i] = newPrefab.transform.FindChild ("CarCheck").gameObject;
                     ExtensityMethodLibrary.ExtensityMethod.DestroyObject(oldPrefab.gameObject);
                 }
             }

@@ -14,8 +14,9 @@ public static class LevelThiefViews
 	/// <summary>
 	/// The road the thieves flee along: a spline beside the course (up the Z axis, round the corner,
 	/// along X), ending at the "ThiefCheck" where a thief gets away (its camera shows it). On it
-	/// three bikes, a normal robber, a bomber and a turn-back robber, each waiting at its place until
-	/// the car comes near; at the level's start they are swapped for the loader's prefabs.
+	/// three bikes, a normal robber, a bomber and a turn-back robber, each waiting at its place (in
+	/// the order they come out, each beyond where the one before is caught) until the car comes near;
+	/// at the level's start they are swapped for the loader's prefabs.
 	/// </summary>
 	[ResourcesView ("ThiefRoad")]
 	static GameObject ThiefRoad ()
@@ -45,7 +46,7 @@ public static class LevelThiefViews
 		road.criminalPrefabLoader.bomberRobberPrefabs.freePrefabList.Add (Resources.Load<BomberRobberMove> ("Robber/Bomber"));
 		road.criminalPrefabLoader.turnBackRobberPrefabs.freePrefabList.Add (Resources.Load<TurnBackRobberMove> ("Robber/TurnBack"));
 
-		int[] at = { 0, 2, 3 };
+		int[] at = { 0, 3, 5 };
 		for (int i = 0; i < kinds.Length; i++) {
 			NpcCar moto = V.Add<NpcCar> (road.gameObject, "Moto" + i);
 			moto.transform.position = cps [at [i]].transform.position;
@@ -73,10 +74,12 @@ public static class LevelThiefViews
 	}
 
 	/// <summary>
-	/// A robber on its bike's seat: its animator and character controller (tagged "Thief"), the
-	/// "CarCheck" sphere that sets it off when the car comes near, the point it jumps to when
-	/// caught, its minimap marker; a bomber's bomb and countdown, a turn-back robber's head marker
-	/// and the points it looks back at.
+	/// A robber on its bike's seat: its animator and character controller (tagged "Thief"), its
+	/// look (a mask, a cap or hair), the "CarCheck" sphere that sets it off when the car comes near
+	/// (its own kinematic body, so that what it touches is told to it, not to the bike or robber),
+	/// the point it jumps to when caught, its minimap marker; a bomber's bomb and countdown, a
+	/// turn-back robber's head marker and the points it looks back at, and how near the car must
+	/// be for it to look back.
 	/// </summary>
 	static normalRobberMove Robber (GameObject seat, Type kind)
 	{
@@ -85,10 +88,12 @@ public static class LevelThiefViews
 		go.transform.localPosition = new Vector3 (0, 1.2f, 0);
 		go.AddComponent<Animator> ();
 		go.AddComponent<CharacterController> ();
+		LevelWorldViews.Person (go, kind == kinds [0] ? "mesh_mask" : kind == kinds [1] ? "mesh_cap" : "mesh_hair", "Thief");
 		normalRobberMove robber = (normalRobberMove)go.AddComponent (kind);
 		SphereCollider check = V.Add<SphereCollider> (go, "CarCheck");
 		check.isTrigger = true;
 		check.radius = 20f;
+		check.gameObject.AddComponent<Rigidbody> ().isKinematic = true;
 		check.gameObject.AddComponent<carchek> ().move = robber;
 		robber.targetPosition = V.Child (go, "TargetPosition").transform;
 		robber.targetPosition.localPosition = new Vector3 (3, 0, 0);
@@ -101,6 +106,7 @@ public static class LevelThiefViews
 			bomber.headInfoPrefab = Resources.Load<CriminalHeadInfo> ("Robber/HeadInfo");
 			bomber.bombCreatePivot = V.Child (go, "BombPivot").transform;
 			bomber.bombPrefab = Resources.Load<Bomb> ("Robber/Bomb");
+			bomber.bombTimeInterval = bomber.bombTimeLeft = 4f;
 		}
 		TurnBackRobberMove turn = robber as TurnBackRobberMove;
 		if (turn != null) {
@@ -108,12 +114,16 @@ public static class LevelThiefViews
 			turn.headInfoPrefab = Resources.Load<CriminalHeadInfo> ("Robber/HeadInfo");
 			foreach (string side in new[] { "LookLeft", "LookRight" })
 				turn.headTargets.Add (V.Child (go, side).transform);
+			turn.warningDistance = 20f;
+			turn.dangeDisance = 10f;
+			turn.normalRunDuration = 2f;
 		}
 		return robber;
 	}
 
 	/// <summary>
-	/// The bomb a bomber drops: a trigger that goes off when the car touches it.
+	/// The bomb a bomber drops: a trigger that goes off when the car touches it; its blast clears
+	/// (DelayDistroy) two seconds after it shows.
 	/// </summary>
 	[ResourcesView ("Robber/Bomb")]
 	static GameObject Bomb ()
@@ -125,6 +135,7 @@ public static class LevelThiefViews
 		trigger.radius = 1.5f;
 		bomb.ItemRoot = V.Child (bomb.gameObject, "Item");
 		bomb.effect = V.Child (bomb.gameObject, "Effect");
+		bomb.effect.AddComponent<DelayDistroy> ().dalaySecond = 2f;
 		bomb.effect.SetActive (false);
 		bomb.borningSound = V.Add<AudioSource> (bomb.gameObject, "BorningSound");
 		bomb.explosionSound = V.Add<AudioSource> (bomb.effect, "ExplosionSound");

@@ -73,7 +73,7 @@ public static class LevelViews
 		ground.center = new Vector3 (0, -0.5f, 0);
 		if (kind == "Straight") {
 			map.busStop = V.Child (map.gameObject, "BusStop").transform;
-			ParkArea (map.busStop.gameObject, "ParkArea", new Vector3 (12, 0, 0));
+			LevelGoalViews.BusStop (map.busStop.gameObject);
 		} else if (!map.is90)
 			V.Add<ParkingLotControl> (map.gameObject, "ParkingLot");
 		return map.gameObject;

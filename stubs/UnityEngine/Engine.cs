@@ -547,6 +547,7 @@ namespace UnityEngine
 						Destroy (d.Value, 0f);
 					}
 				Each (LiveBehaviours (), "LateUpdate");
+				Renderer.CheckVisibility ();
 				RunCoroutines (true, false);
 				while (destroyQueue.Count > 0) {
 					Object[] queue = destroyQueue.ToArray ();

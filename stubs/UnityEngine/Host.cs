@@ -126,7 +126,7 @@ namespace UnityEngine
 						foreach (ContextMenu menu in m.GetCustomAttributes (typeof (ContextMenu), false))
 							if (menu.menuItem == name) {
 								try {
-									m.Invoke (c, null);
+									m.Invoke (c, Array.ConvertAll (m.GetParameters (), p => p.HasDefaultValue ? p.DefaultValue : null));
 								} catch (TargetInvocationException e) {
 									Debug.LogException (e.InnerException);
 								}

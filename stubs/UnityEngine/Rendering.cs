@@ -41,8 +41,36 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material sharedMaterial;
+		internal bool seen;
 
 		public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
+
+		/// <summary>
+		/// Once a frame: a renderer whose position an active camera has on its screen in front of it
+		/// is seen; one that comes into sight gets OnBecameVisible, one that leaves it
+		/// OnBecameInvisible.
+		/// </summary>
+		internal static void CheckVisibility ()
+		{
+			List<Camera> cameras = new List<Camera> ();
+			foreach (Camera c in Object.FindObjectsOfType<Camera> ())
+				if (c.enabled)
+					cameras.Add (c);
+			foreach (GameObject go in Engine.SceneObjects ())
+				foreach (Component c in go.components.ToArray ()) {
+					Renderer r = c as Renderer;
+					if (r == null || r.destroyed)
+						continue;
+					bool now = go.activeInHierarchy && r.enabled && cameras.Exists (cam => {
+						Vector3 p = cam.WorldToScreenPoint (r.transform.position);
+						return p.z > 0f && p.x >= 0f && p.x <= Screen.width && p.y >= 0f && p.y <= Screen.height;
+					});
+					if (now != r.seen) {
+						r.seen = now;
+						Engine.SendToObject (go, now ? "OnBecameVisible" : "OnBecameInvisible", null);
+					}
+				}
+		}
 	}
 
 	public class MeshRenderer : Renderer { }
