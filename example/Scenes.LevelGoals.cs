@@ -1,6 +1,6 @@
 // The level's goals: the mission steps as the scene saved them, the final park point lying along
-// the road, the bus's door the passengers walk to, the result's stars, the free ride's checkpoints
-// and its finish, and the flying gift with its dialog and reward pops.
+// the road and the arrow's head, the bus's door the passengers walk to, the result's stars, the
+// free ride's checkpoints and its finish, and the flying gift with its dialog and reward pops.
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -17,7 +17,10 @@ public static partial class Scenes
 			step.name = node.name;
 			step.transform.position = node.position;
 		}
+		// The final park point lies along the last stretch of road; the guidance arrow's head sits
+		// ahead of its pivot, so that it shows the way.
 		rule.Mission_ParkPoints [0].eulerAngles = new Vector3 (0, 90, 0);
+		GameObject.Find ("MissionArrow").transform.GetChild (0).localPosition = new Vector3 (0, 0, 3);
 
 		// The passengers walk from the pavement beside the bus to its door.
 		BusRoadInfo door = rule.userCar.transform.Find ("ParkCube").gameObject.AddComponent<BusRoadInfo> ();

@@ -139,7 +139,7 @@ public class ThiefRoadContorller : MonoBehaviour {
                     // The list slot is updated before the old object goes, so Robbers never points
                     // at the destroyed robber.
                     Robbers [i] = newPrefab;
-                    // The new robber's CarCheck takes the old one's place, so OpenAll and CloseAll reach it.
+                    // The new robber's CarCheck takes the old one's place for OpenAll and CloseAll.
                     CarChecks [i] = newPrefab.transform.FindChild ("CarCheck").gameObject;
                     ExtensityMethodLibrary.ExtensityMethod.DestroyObject(oldPrefab.gameObject);
                 }

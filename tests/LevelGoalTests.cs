@@ -111,6 +111,13 @@ public class LevelGoalTests : GameTest
 		DriveTo (rule.userCar, 260, 390, 20, true);
 		Host.RunSeconds (1f);
 		Assert.InRange (Bar (), 0.45f, 0.55f);
+		// Backed out early, the bar goes; back in, it starts again.
+		Host.SetAxis ("Vertical", -1);
+		Host.RunSeconds (3f);
+		Assert.Equal (-1f, Bar ());
+		DriveTo (rule.userCar, 260, 390, 15, true);
+		Host.RunSeconds (1f);
+		Assert.InRange (Bar (), 0.45f, 0.55f);
 		Assert.False (Host.Find ("Canvas/Win").activeSelf);
 		Host.RunSeconds (1.1f);
 		Assert.True (point.GetComponent<ParkArea> ().succeed && Bar () == -1f);

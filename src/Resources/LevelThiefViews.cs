@@ -78,8 +78,8 @@ public static class LevelThiefViews
 	/// look (a mask, a cap or hair), the "CarCheck" sphere that sets it off when the car comes near
 	/// (its own kinematic body, so that what it touches is told to it, not to the bike or robber),
 	/// the point it jumps to when caught, its minimap marker; a bomber's bomb and countdown, a
-	/// turn-back robber's head marker and the points it looks back at, and how near the car must
-	/// be for it to look back.
+	/// turn-back robber's head marker, the points it looks back at, and how near the car must be
+	/// for it to look back (warning) and to speed off (danger).
 	/// </summary>
 	static normalRobberMove Robber (GameObject seat, Type kind)
 	{

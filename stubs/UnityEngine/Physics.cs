@@ -313,8 +313,6 @@ namespace UnityEngine
 			return res;
 		}
 
-		static bool Moves (Collider c) { return c is CharacterController || c.attachedRigidbody != null; }
-
 		/// <summary>
 		/// One fixed step: rigidbodies move, then overlapping pairs get their messages.
 		/// </summary>
@@ -326,13 +324,25 @@ namespace UnityEngine
 						if (c is Rigidbody && !((Rigidbody)c).isKinematic)
 							c.transform.position += ((Rigidbody)c).Motion (Time.fixedDeltaTime);
 			List<Collider> all = Colliders ();
+			int n = all.Count;
+			// Each shape's body, centre and bounding radius, once a step, for the quick tests.
+			Rigidbody[] bodies = new Rigidbody[n];
+			bool[] moves = new bool[n];
+			Vector3[] centres = new Vector3[n];
+			float[] radii = new float[n];
+			for (int i = 0; i < n; i++) {
+				bodies [i] = all [i].attachedRigidbody;
+				moves [i] = all [i] is CharacterController || bodies [i] != null;
+				centres [i] = all [i].WorldCenter;
+				radii [i] = all [i].HalfExtents.magnitude;
+			}
 			HashSet<long> now = new HashSet<long> ();
-			for (int i = 0; i < all.Count; i++)
-				for (int j = i + 1; j < all.Count; j++) {
+			for (int i = 0; i < n; i++)
+				for (int j = i + 1; j < n; j++) {
 					Collider a = all [i], b = all [j];
-					if (a.transform.root == b.transform.root && a.attachedRigidbody == b.attachedRigidbody)
+					if (!(moves [i] || moves [j]) || (centres [i] - centres [j]).sqrMagnitude > (radii [i] + radii [j]) * (radii [i] + radii [j]))
 						continue;
-					if (!(Moves (a) || Moves (b)) || !Collider.Overlap (a, b))
+					if ((a.transform.root == b.transform.root && bodies [i] == bodies [j]) || !Collider.Overlap (a, b))
 						continue;
 					long key = Key (a, b);
 					now.Add (key);
