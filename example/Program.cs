@@ -69,9 +69,13 @@ public static class Program
 			Show (arg);
 			break;
 		case "menu":
-			int cut = arg.LastIndexOf (' ');
-			GameObject target = cut > 0 ? Host.Find (arg.Substring (0, cut)) : null;
-			Console.WriteLine (target != null && Host.RunMenu (target, arg.Substring (cut + 1)) ? "ran " + arg : "no menu command " + arg);
+			// Paths and command names may hold spaces: the first split that names both runs.
+			bool ran = false;
+			for (int cut = arg.IndexOf (' '); cut > 0 && !ran; cut = arg.IndexOf (' ', cut + 1)) {
+				GameObject target = Host.Find (arg.Substring (0, cut));
+				ran = target != null && Host.RunMenu (target, arg.Substring (cut + 1));
+			}
+			Console.WriteLine (ran ? "ran " + arg : "no menu command " + arg);
 			Host.Step ();
 			break;
 		case "quit":

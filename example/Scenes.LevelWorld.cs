@@ -12,6 +12,24 @@ public static partial class Scenes
 		CriminalCamera (rule);
 		Traffic ();
 		Town ();
+		LevelCreatorTool ();
+	}
+
+	/// <summary>
+	/// The level designer's tool that the scene keeps for its editor command CreatLevel: it keeps
+	/// some of the candidate start points, puts the start at one of them and drops the rest.
+	/// </summary>
+	static void LevelCreatorTool ()
+	{
+		LevelCreator tool = V.Add<LevelCreator> (null, "LevelCreator");
+		tool.startpoint = V.Child (tool.gameObject, "StartPoint").transform;
+		tool.missionlist = new System.Collections.Generic.List<GameObject> ();
+		tool.finallist = new System.Collections.Generic.List<GameObject> ();
+		for (int i = 0; i < 6; i++) {
+			tool.missionlist.Add (At (V.Child (tool.gameObject, "Mission" + i), i * 10, 0, 0));
+			if (i < 3)
+				tool.finallist.Add (At (V.Child (tool.gameObject, "Final" + i), i * 10, 0, 50));
+		}
 	}
 
 	/// <summary>
