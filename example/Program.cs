@@ -112,6 +112,9 @@ public static class Program
 			sb.Append (" at ").Append (t.position);
 		if (t.localScale != Vector3.one)
 			sb.Append (" scale ").Append (t.localScale);
+		Renderer look = t.GetComponent<Renderer> ();
+		if (look != null && look.sharedMaterial != null && look.sharedMaterial.mainTexture != null)
+			sb.Append (" texture ").Append (look.sharedMaterial.mainTexture.name);
 		UnityEngine.UI.Text text = t.GetComponent<UnityEngine.UI.Text> ();
 		if (text != null)
 			sb.Append (" \"").Append (text.text).Append ('"');

@@ -144,6 +144,7 @@ public class GarageTests : GameTest
 		Click ("Canvas/Tabs/Paint");
 		Click ("Canvas/PaintBanner/Paints/Cell 1");
 		Assert.Equal ("car1_Paint2", Car ("car1").temppaint.Key);
+		Assert.Equal ("car1_Paint2", Host.Find ("BusSpace/car1(Clone)/Body").GetComponent<Renderer> ().sharedMaterial.mainTexture.name);
 		Assert.Equal ("car1_Paint1", Car ("car1").nowpaint.Key);
 		Assert.Equal ("500", Text ("Canvas/PaintBanner/Unlock/Coin/Price"));
 		Back ();

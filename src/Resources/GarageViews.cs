@@ -21,6 +21,8 @@ public static class GarageViews
 		bus.CarName = car;
 		bus.body = new Material { name = car + "_Body" };
 		bus.wheel = new Material { name = car + "_Wheel" };
+		Views.Add<MeshRenderer> (root, "Body").sharedMaterial = bus.body;
+		Views.Add<MeshRenderer> (root, "Wheels").sharedMaterial = bus.wheel;
 		Views.Child (root, "HpPosition").transform.localPosition = new Vector3 (0, 2.5f, 0);
 		return root;
 	}
