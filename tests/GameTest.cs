@@ -31,6 +31,20 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
+	/// The level scene at the mode's level.
+	/// </summary>
+	protected static CarParkGameRule Level (int level, bool hard = false)
+	{
+		Main.Sington ().GetUserData ().inHardMode = hard;
+		Main.Sington ().nowModeLevel = level;
+		Host.LoadScene ("ingameDay");
+		Host.Step ();
+		return CarParkGameRule.single;
+	}
+
+	protected static string Text (string path) { return Host.Find (path).GetComponent<UnityEngine.UI.Text> ().text; }
+
+	/// <summary>
 	/// As a person does: waits (a second at most) for the object to show, then taps it.
 	/// </summary>
 	protected static void Click (string path)

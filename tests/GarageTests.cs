@@ -28,8 +28,6 @@ public class GarageTests : GameTest
 		return car;
 	}
 
-	static string Text (string path) { return Host.Find (path).GetComponent<Text> ().text; }
-
 	static bool Shown (string path) { return Host.Find (path).transform.localScale == Vector3.one; }
 
 	static GDEUserDataData User { get { return Main.Sington ().GetUserData (); } }

@@ -10,18 +10,13 @@ public class LevelGoalTests : GameTest
 {
 	const string Stop = "RoadMap/Straight(Clone)/BusStop/", Dialog = "Canvas/FlyRewardDialog/";
 
-	static CarParkGameRule Level (bool free = false, bool mission = false)
+	static CarParkGameRule Play (bool free = false, bool mission = false)
 	{
 		ModeInfo.GetSington ().GameStartSet ();
 		ModeInfo.GetSington ().IsInFreeMode = free;
 		ModeInfo.GetSington ().IsInMissionMode = mission;
-		Main.Sington ().nowModeLevel = 1;
-		Host.LoadScene ("ingameDay");
-		Host.Step ();
-		return CarParkGameRule.single;
+		return Level (1, Main.Sington ().GetUserData ().inHardMode);
 	}
-
-	static string Text (string path) { return Host.Find (path).GetComponent<Text> ().text; }
 
 	static float Bar ()
 	{
@@ -75,7 +70,7 @@ public class LevelGoalTests : GameTest
 	[Fact]
 	public void TheBusHeldStillInTheBayBoardsItsPassengersOneAfterAnother ()
 	{
-		CarParkGameRule rule = Level ();
+		CarParkGameRule rule = Play ();
 		ParkInTheBay (rule.userCar);
 		Assert.Equal ("0/1", Text ("Canvas/Goods"));
 		Host.RunSeconds (4.5f);
@@ -96,7 +91,7 @@ public class LevelGoalTests : GameTest
 	[Fact]
 	public void AMissionWonByParkingShowsItsStarsAndBonusesPaysThemAndUnlocksTheNext ()
 	{
-		CarParkGameRule rule = Level (mission: true);
+		CarParkGameRule rule = Play (mission: true);
 		GDEUserDataData user = Main.Sington ().GetUserData ();
 		// The bus is held in the bay, then the thieves are caught while the passengers board.
 		ParkInTheBay (rule.userCar);
@@ -139,7 +134,7 @@ public class LevelGoalTests : GameTest
 	[Fact]
 	public void WithNoThiefLeftTheArrowTurnsToTheParkPoint ()
 	{
-		CarParkGameRule rule = Level ();
+		CarParkGameRule rule = Play ();
 		Host.RunSeconds (4.1f);
 		Transform arrow = Host.Find ("MissionArrow").transform, point = rule.roadMapCreator.transform.Find ("ParkPoint");
 		Assert.True (Vector3.Angle (arrow.forward, rule.motos [0].position - arrow.position) < 25f);
@@ -151,7 +146,7 @@ public class LevelGoalTests : GameTest
 	[Fact]
 	public void LosingEveryLifeFailsAndOnlyAReadyAdSkipsTheLevel ()
 	{
-		CarParkGameRule rule = Level ();
+		CarParkGameRule rule = Play ();
 		Host.RunSeconds (0.5f);
 		Assert.Equal (3, Host.Find ("Canvas/Hp/Lifes").GetComponentsInChildren<Image> ().Length);
 		for (int i = 0; i < 3; i++)
@@ -176,7 +171,7 @@ public class LevelGoalTests : GameTest
 	[InlineData (0f, 0, 300f, "fail")]
 	public void StarsGoByTheTimeLeftAndNoHpTimeOrAnEscapeFails (float time, int escaped, float hp, string result)
 	{
-		CarParkGameRule rule = Level ();
+		CarParkGameRule rule = Play ();
 		rule.ThiefNum = 0;
 		rule.ThiefMiss = escaped;
 		rule.time = time;
@@ -190,7 +185,7 @@ public class LevelGoalTests : GameTest
 	[Fact]
 	public void FreeRideCheckpointsComeOneAfterAnotherAndEachPays ()
 	{
-		CarParkGameRule rule = Level (free: true);
+		CarParkGameRule rule = Play (free: true);
 		GDEUserDataData user = Main.Sington ().GetUserData ();
 		Assert.Equal (new Vector3 (0, 0, 60), Host.Find ("FreeRide/FreeModeCheckPoint(Clone)").transform.position);
 		DriveTo (rule.userCar, 0, 70, 40);
@@ -209,7 +204,7 @@ public class LevelGoalTests : GameTest
 	[Fact]
 	public void TheFlyingGiftsRewardNeedsAVideoAndIsPaidAfterItsPop ()
 	{
-		Level ();
+		Play ();
 		GDEUserDataData user = Main.Sington ().GetUserData ();
 		user.gameOil = 20;
 		GameObject gift = Host.Find ("FlyReward/Gift");
@@ -245,7 +240,7 @@ public class LevelGoalTests : GameTest
 	public void TheGiftDrawsItsRewardsByTheirWeights (bool hard, params int[] percents)
 	{
 		Main.Sington ().GetUserData ().inHardMode = hard;
-		Level ();
+		Play ();
 		FlyRewards rewards = Host.Find ("FlyReward").GetComponent<FlyRewards> ();
 		Assert.Equal (percents.Length, rewards.actionList.Count);
 		int[] drawn = new int[percents.Length];

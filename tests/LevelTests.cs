@@ -9,17 +9,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-	static CarParkGameRule Level (int level, bool hard = false)
-	{
-		Main.Sington ().GetUserData ().inHardMode = hard;
-		Main.Sington ().nowModeLevel = level;
-		Host.LoadScene ("ingameDay");
-		Host.Step ();
-		return CarParkGameRule.single;
-	}
-
-	static string Text (string path) { return Host.Find (path).GetComponent<Text> ().text; }
-
 	[Fact]
 	public void CoversFirstPlayStartsLevelOneWithItsMapCarThievesAndHud ()
 	{

@@ -11,15 +11,6 @@ using Xunit;
 
 public class WorldTests : GameTest
 {
-	static CarParkGameRule Level (int level, bool hard = false)
-	{
-		Main.Sington ().GetUserData ().inHardMode = hard;
-		Main.Sington ().nowModeLevel = level;
-		Host.LoadScene ("ingameDay");
-		Host.Step ();
-		return CarParkGameRule.single;
-	}
-
 	static bool Shown (string path) { return Host.Find (path).activeInHierarchy; }
 
 	/// <summary>
