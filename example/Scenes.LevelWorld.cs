@@ -16,11 +16,15 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The level designer's tool that the scene keeps for its editor command CreatLevel: it keeps
-	/// some of the candidate start points, puts the start at one of them and drops the rest.
+	/// The designer's tools that the scene keeps for their editor commands: the level creator
+	/// (CreatLevel keeps some of the candidate start points, puts the start at one of them and
+	/// drops the rest), the screenshot helper that hides the HUD for one frame (GetScreenShot),
+	/// and the lookup demo (GetComponentList).
 	/// </summary>
 	static void LevelCreatorTool ()
 	{
+		V.Add<Screenshot> (null, "Screenshot").disableGameObject.Add (GameObject.Find ("Canvas"));
+		V.Add<DemoScript1> (null, "LookupDemo").targetTypeName = "Camera";
 		LevelCreator tool = V.Add<LevelCreator> (null, "LevelCreator");
 		tool.startpoint = V.Child (tool.gameObject, "StartPoint").transform;
 		tool.missionlist = new System.Collections.Generic.List<GameObject> ();

@@ -15,6 +15,10 @@ public class EditorCommandTests : GameTest
 		Assert.Equal (2, tool.missionlist.Count);
 		Assert.Contains (tool.missionlist, m => m == null);
 		Assert.Equal (2.5f, tool.startpoint.position.y, 3);
+		Assert.True (Host.RunMenu (Host.Find ("Screenshot"), "GetScreenShot"));
+		Assert.False (Host.Find ("Canvas").activeSelf);
+		Host.Step ();
+		Assert.True (Host.Find ("Canvas").activeSelf);
 
 		Host.LoadScene ("Cover");
 		Host.Step ();
