@@ -13,6 +13,7 @@ public static class Program
 	public static int Main (string[] args)
 	{
 		Host.Reset ();
+		UnityEngine.Random.InitState (Environment.TickCount);
 		Host.PrefsFile = Path.Combine (AppContext.BaseDirectory, "game.prefs.json");
 		Scenes.Register ();
 		Host.LoadScene ("Cover");

@@ -161,7 +161,7 @@ public class CarParkGameRule : MonoBehaviour
 		if (dashboard != null) {
 			dashboard.RPM = userCar.EngineRPM;
 			dashboard.KMH = Mathf.Abs(userCar.speed);
-			dashboard.Gear = userCar.speed < -0.5f ? -1 : 1;
+			dashboard.Gear = userCar.speed < -0.5f ? -1 : 0;
 		}
 		// The pause panel stops the game until it is hidden again.
 		bool paused = !isEnd && uiCtrl != null && uiCtrl.pause != null && uiCtrl.pause.activeSelf;

@@ -1,10 +1,10 @@
 using UnityEngine;
 using GameDataEditor;
-using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
 /// The car's fuel, kept in the user data (gameOil of MaxOil): in free ride and missions it runs
-/// down while the gas pedal is held (decreaseOil, or its axis), a full tank in oilUseEmptyTime seconds.
+/// down while the gas pedal is held (decreaseOil, or its axis), a full tank in oilUseEmptyTime seconds,
+/// and fills while it is released, an empty tank in oilAddTime seconds.
 /// </summary>
 public class OilAdder : MonoBehaviour
 {
@@ -39,12 +39,15 @@ public class OilAdder : MonoBehaviour
 
 	void Update()
 	{
-		// The pedal drives the gas axis, so a held axis is the pedal held too.
-		bool held = decreaseOil || CrossPlatformInputManager.GetAxis("Vertical") > 0f;
-		if (!held || !(ModeInfo.GetSington().IsInFreeMode || ModeInfo.GetSington().IsInMissionMode))
+		// The pedal drives the gas axis, so a held axis is the pedal held too; it is read from the
+		// input itself, as an empty tank zeroes the cross-platform axis while the pedal stays held.
+		bool held = decreaseOil || Input.GetAxis("Vertical") > 0f;
+		if (!(ModeInfo.GetSington().IsInFreeMode || ModeInfo.GetSington().IsInMissionMode))
 			return;
 		GDEUserDataData user = Main.Sington().GetUserData();
-		if (user.gameOil > 0f && user.oilUseEmptyTime > 0f)
+		if (held && user.gameOil > 0f && user.oilUseEmptyTime > 0f)
 			user.gameOil = Mathf.Max(0f, user.gameOil - user.MaxOil / user.oilUseEmptyTime * Time.deltaTime);
+		else if (!held && user.gameOil < user.MaxOil && user.oilAddTime > 0f)
+			user.gameOil = Mathf.Min(user.MaxOil, user.gameOil + user.MaxOil / user.oilAddTime * Time.deltaTime);
 	}
 }

@@ -1,6 +1,6 @@
 // F A level runs: a level starts from its data with the chosen car, and the car drives from its
 // controls; then the rules they rest on: the level's record by mode, HP from the car's upgrades,
-// the clock stopping while paused, fuel spent only while the gas is held.
+// the clock stopping while paused, fuel spent while the gas is held and filled while it is released.
 using GameDataEditor;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -49,6 +49,7 @@ public class LevelTests : GameTest
 		Host.SetAxis ("Vertical", 1);
 		Host.RunSeconds (3f);
 		Assert.InRange (car.position.z, 10f, 40f);
+		Assert.Equal ("1", Text ("Canvas/Readout/Gear"));
 		Host.SetAxis ("Horizontal", 0.5f);
 		Host.RunSeconds (1f);
 		Assert.InRange (car.eulerAngles.y, 5f, 90f);
@@ -56,6 +57,8 @@ public class LevelTests : GameTest
 		Host.SetAxis ("Horizontal", 0);
 		Host.RunSeconds (2f);
 		Assert.True (car.GetComponent<RCCCarControllerV2> ().speed <= 0f);
+		Host.RunSeconds (1f);
+		Assert.Equal ("R", Text ("Canvas/Readout/Gear"));
 
 		Click ("Canvas/Siren");
 		Assert.True (car.Find ("SirenLeft").gameObject.activeSelf);
@@ -124,7 +127,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void FuelRunsDownOnlyWhileTheGasIsHeld ()
+	public void FuelRunsDownWhileTheGasIsHeldAndFillsWhileItIsReleased ()
 	{
 		ModeInfo.GetSington ().GameStartSet ();
 		ModeInfo.GetSington ().IsInFreeMode = true;
@@ -135,14 +138,18 @@ public class LevelTests : GameTest
 		Assert.InRange (user.gameOil, 94.9f, 95.1f);
 		Host.SetAxis ("Vertical", 0);
 		Host.RunSeconds (2f);
-		Assert.InRange (user.gameOil, 94.9f, 95.1f);
+		Assert.InRange (user.gameOil, 98.2f, 98.4f);
 		Assert.InRange (rule.time, 10.9f, 11.1f);
 
-		// With an empty tank the gas does nothing: the car rolls out.
+		// With an empty tank the gas does nothing and fills nothing: the car rolls out.
 		user.gameOil = 0;
 		float speed = rule.userCar.speed;
 		Host.SetAxis ("Vertical", 1);
 		Host.RunSeconds (2f);
 		Assert.InRange (rule.userCar.speed, 1f, speed - 5f);
+		Assert.Equal (0f, user.gameOil);
+		Host.SetAxis ("Vertical", 0);
+		Host.RunSeconds (3f);
+		Assert.InRange (user.gameOil, 4.9f, 5.1f);
 	}
 }

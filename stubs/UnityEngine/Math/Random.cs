@@ -2,7 +2,8 @@
 
 namespace UnityEngine
 {
-	// One seedable generator; it starts from seed 0, so every run repeats.
+	// One seedable generator; Host.Reset seeds it with 0 (the tests repeat), and the start seeds it
+	// afresh from the clock, as the engine does at each launch.
 	public static class Random
 	{
 		static System.Random generator = new System.Random (0);
