@@ -22,7 +22,8 @@ namespace UnityEngine
 		public static bool QuitRequested { get { return Application.quitRequested; } }
 
 		/// <summary>
-		/// A clean engine: no objects, scenes, loaded views, input or time, and empty PlayerPrefs.
+		/// A clean engine: no objects, scenes, loaded views, input or time, empty PlayerPrefs, and Random
+		/// seeded with 0, so the tests repeat (the start seeds it afresh).
 		/// </summary>
 		public static void Reset ()
 		{
