@@ -83,6 +83,7 @@ public static partial class Scenes
 		WatchAdToUnlockItem adItem = ad.gameObject.AddComponent<WatchAdToUnlockItem> ();
 		V.ScaleTween (ad.gameObject, "WatchAdToUnlockItem");
 		ad.transform.localScale = Vector3.zero;
+		adItem.info = V.Text (ad.gameObject, "Info");
 		adItem.itembuyText = V.Text (V.Button (ad.gameObject, "Buy", adItem.OnBuy).gameObject, "Price");
 		adItem.buttonimage = V.Button (ad.gameObject, "WatchAd", adItem.OnWatchAd).gameObject.AddComponent<Image> ();
 		V.Button (ad.gameObject, "Close", adItem.Close);

@@ -208,6 +208,7 @@ public class DailyBonusControl : MonoBehaviour
                     FreshDayState();
 
                     NotificationCenter.DefaultCenter.PostNotification(this, "FreshCheckState");      //领取后发广播，让判断状态的更新
+                    NotificationCenter.DefaultCenter.PostNotification(this, "FreshRedPointSymbol");
                     OnGetReward?.Invoke();
                 }
             );
@@ -223,15 +224,13 @@ public class DailyBonusControl : MonoBehaviour
                     FreshDayState();
 
                     NotificationCenter.DefaultCenter.PostNotification(this, "FreshCheckState");      //领取后发广播，让判断状态的更新
+                    NotificationCenter.DefaultCenter.PostNotification(this, "FreshRedPointSymbol");
                     OnGetReward?.Invoke();
 
                     milaTor.Widget.UITween.ShowTween(panelName: "DailyTip", showGameObject: true);
                 }
             );
         }
-
-        // This is posted right away, before either callback has saved the claim.
-        NotificationCenter.DefaultCenter.PostNotification(this, "FreshRedPointSymbol");
     }
 
     /// <summary>

@@ -23,6 +23,7 @@ public class PagePoint1 : MonoBehaviour {
 			if(points[i]!=null)
 				Destroy (points[i].gameObject);
 		}
+		points.Clear ();
 		// One dot per page; the old dots are destroyed first so a rebuild does not duplicate them.
 		for (int i = 0; i < selector.maxPage; i++) {
 			GameObject go=new GameObject ();

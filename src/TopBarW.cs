@@ -39,7 +39,7 @@ public class TopBarW : Widget{
 
         NotificationCenter.DefaultCenter.AddObserver(this, "FreshRedPointSymbol");
 		NotificationCenter.DefaultCenter.AddObserver(this, "FreshDailySpinButton");
-		// This static event is never unsubscribed here, so it keeps a reference after destroy.
+		// Unsubscribed in OnDestroy, so a destroyed bar is not kept and handlers do not pile up.
 		DailyBonusControl.OnGetReward += FreshRedPointSymbol;
 		FreshDailyLightState ();
 		FreshDailySpinButton ();
@@ -69,6 +69,7 @@ public class TopBarW : Widget{
         RemoveListener(firstPuechaseButton, OnFirstPuechaseClick);
         RemoveListener(settingButton, OnSettingClick);
         RemoveListener(cashButton, OnCashClick);
+        DailyBonusControl.OnGetReward -= FreshRedPointSymbol;
         base.DestroyWidget();
     }
     void OnShopClick(){

@@ -228,11 +228,11 @@ public class UnlockTypePanel : ZallalinComponent {
             },
             () =>
             {
-                AnalyticsEvent.LogUnlockItemClickEvent(analyticsKeyWord, string.Empty, "ByCoins");
+                AnalyticsEvent.LogUnlockItemClickEvent(analyticsKeyWord, string.Empty, "ByGold");
             },
             () =>
             {
-                AnalyticsEvent.LogUnlockItemSuccessEvent(analyticsKeyWord, string.Empty, "ByCoins");
+                AnalyticsEvent.LogUnlockItemSuccessEvent(analyticsKeyWord, string.Empty, "ByGold");
             });
         }
         else
@@ -460,6 +460,7 @@ public class UnlockTypePanel : ZallalinComponent {
 
         if (checkCallbackAfterFirstPurchase)
         {
+            checkCallbackAfterFirstPurchase = false;
             CheckActionAfterFirstPurchase();
         }
     }
@@ -846,7 +847,7 @@ public class UnlockTypePanel : ZallalinComponent {
     /// </summary>
     public static bool GetUsdPriceValue(string usd, out float priceValue)
     {
-        return float.TryParse(usd.Replace(usdPriceSigner, string.Empty).Replace(" ", string.Empty), out priceValue);
+        return float.TryParse(usd.Replace(usdPriceSigner, string.Empty).Replace(" ", string.Empty), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out priceValue);
     }
 
     /// <summary>

@@ -91,6 +91,7 @@ public class WatchAdToUnlockItem : ZallalinComponent
 			sington.transform.localScale = Vector3.one;
 			sington.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
 			sington.itembuyText.text = itemtext;
+			sington.info.text = info;
 			
 			sington.messTarget = target;
 			sington.buyFunction = buyFunction;
@@ -105,6 +106,7 @@ public class WatchAdToUnlockItem : ZallalinComponent
 			sington.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
 
 			sington.itembuyText.text = itemtext;
+			sington.info.text = info;
 
 			sington.messTarget = target;
 			sington.buyFunction = buyFunction;

@@ -52,5 +52,10 @@ public class GameDataTests : GameTest
 		Assert.Equal (2000, user.money);
 		Restart ();
 		Assert.Equal (2000, Main.Sington ().GetUserData ().money);
+
+		GDEItemData paint = new GDEItemData ("car1_Paint1");
+		((System.Collections.Generic.Dictionary<string, object>)GDEDataManager.DataDictionary ["car1_Paint1"]).Remove ("unLockItem");
+		paint.ResetAll ();
+		Assert.Null (paint.unLockItem);
 	}
 }

@@ -72,6 +72,7 @@ public class GarageTests : GameTest
 		Back ();
 		Assert.Equal ("car2", User.nowcar);
 		Assert.Equal (1, Open ().nowCar);
+		Assert.DoesNotContain ("Exception", log.ToString ());
 	}
 
 	[Fact]
@@ -133,6 +134,11 @@ public class GarageTests : GameTest
 		Answered (Lock + "/WatchAd");
 		Assert.True (Car ("car4").isunlock);
 		Assert.Equal (2000, User.money);
+
+		foreach (string message in new[] { "Unlock this paint?", "Unlock these wheels?" }) {
+			WatchAdToUnlockItem.AddInfo (Host.Find ("Canvas"), message, "100");
+			Assert.Equal (message, Text ("Canvas/WatchAdToUnlockItem/Info"));
+		}
 	}
 
 	[Fact]

@@ -151,6 +151,46 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void ATweenStopsTheOneBeforeItAndAShowChainsOnlyItsOwnStep ()
+	{
+		GameObject go = new GameObject ("Mover");
+		UITween move = go.AddComponent<UITween> ();
+		move.tweenName = "Mover";
+		move.tweenType = UITween.UITweenType.uiPosition;
+		move.isTransfromPosition = true;
+		move.showTargetPosition = new Vector3 (10, 0, 0);
+		move.hidePosition = new Vector3 (-10, 0, 0);
+		move.Show ();
+		Host.RunSeconds (0.1f);
+		move.SetTarget ();
+		Host.RunSeconds (0.2f);
+		Assert.Equal (move.showTargetPosition, go.transform.localPosition);
+		move.Show ();
+		Host.RunSeconds (0.1f);
+		move.SetHide ();
+		Host.RunSeconds (0.2f);
+		Assert.Equal (move.hidePosition, go.transform.localPosition);
+		move.Show ();
+		Host.RunSeconds (0.3f);
+		move.Hide ();
+		Host.RunSeconds (0.3f);
+		Assert.True (UITween.GetIsTweening ("Mover"));
+
+		UITween next = new GameObject ("Next").AddComponent<UITween> ();
+		next.tweenName = "Next";
+		move.useTweenOverCall = true;
+		move.ShowOverNextIDToPlayer = "Mover";
+		move.showOverIsUseShow = false;
+		move.HideOverNextIDToPlayer = "Next";
+		move.Show ();
+		Host.RunSeconds (0.6f);
+		Assert.True (move.isHide);
+		Assert.False (next.isShow);
+		Host.RunSeconds (0.5f);
+		Assert.True (next.isShow);
+	}
+
+	[Fact]
 	public void TheWidgetStackShowsTheLastPushedAndPopsBackToTheOneBelow ()
 	{
 		Cover ();

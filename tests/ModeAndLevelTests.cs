@@ -132,7 +132,11 @@ public class ModeAndLevelTests : GameTest
 		Assert.Same (first.darkStarSprite, first.stars [2].sprite);
 		Assert.Same (first.currentBg, first.GetComponent<Image> ().sprite);
 		Assert.Equal ("2", Host.Find (Panel + "Stars").GetComponent<Text> ().text);
-		Assert.Equal (4, Host.Find (Panel + "Pager/Points").transform.childCount);
+		PagePoint1 dots = Host.Find (Panel + "Pager/Points").GetComponent<PagePoint1> ();
+		Assert.Equal (4, dots.transform.childCount);
+		dots.Creat ();
+		Host.Step ();
+		Assert.Equal (4, dots.points.Count);
 		Click (Panel + "Pager/Next");
 		Host.RunSeconds (0.4f);
 		Assert.Equal (-1000f, Host.Find (Panel + "Levels").transform.localPosition.x, 1);

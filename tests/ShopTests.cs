@@ -54,8 +54,17 @@ public class ShopTests : GameTest
 		Click ("Canvas/TopBar/Cash");
 		Click ("ShopPanle/Root/CashPack2");
 		Click ("ShopPanle/Root/RemoveAD");
-		Click ("Canvas/TopBar/Outlets");
-		Host.RunSeconds (1f);
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo comma = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.InvariantCulture.Clone ();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = " ";
+		System.Globalization.CultureInfo.CurrentCulture = comma;
+		try {
+			Click ("Canvas/TopBar/Outlets");
+			Host.RunSeconds (1f);
+		} finally {
+			System.Globalization.CultureInfo.CurrentCulture = culture;
+		}
 		Assert.Equal ("67% OFF", Host.Find (Outlet + "/Promotion/Off").GetComponent<Text> ().text);
 		Assert.Equal ("$ 0.99", Host.Find (Outlet + "/Price").GetComponent<Text> ().text);
 		Click (Outlet);

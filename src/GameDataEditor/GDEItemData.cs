@@ -214,7 +214,10 @@ namespace GameDataEditor
 			// one, the reference is saved again.
 			unLockItem = GDEDataManager.GetCustom<GDEUnLockItemData>(_key + "_" + unLockItemKey, _unLockItem);
 			// The rule's own saved fields are reset too, not just this item's link to it.
-			_unLockItem.ResetAll();
+			if (_unLockItem != null)
+			{
+				_unLockItem.ResetAll();
+			}
 		}
 
 		public void ResetAll()

@@ -141,6 +141,11 @@ namespace UITween_OldVersion
         /// </summary>
         private RectTransform rectTransform;
         private Graphic image;
+        /// <summary>
+        /// The show or hide tween last started, killed when the next one starts so only one drives
+        /// the property and completes.
+        /// </summary>
+        private Tweener runningTween;
         void Awake()
         {
             isTweening = false;
@@ -323,6 +328,9 @@ namespace UITween_OldVersion
                 else
                     t.SetEase(showEase);
             }
+            if (runningTween != null)
+                runningTween.Kill();
+            runningTween = t;
         }
         public void Hide()
         {
@@ -412,6 +420,9 @@ namespace UITween_OldVersion
                 else
                     t.SetEase(hideEase);
             }
+            if (runningTween != null)
+                runningTween.Kill();
+            runningTween = t;
         }
         /// <summary>
         /// 设置起始状态
@@ -493,9 +504,9 @@ namespace UITween_OldVersion
             {
                 #region Position
                 case UITweenType.uiPosition:
-                    // This uses the field cached in Awake, not GetRectTrandform(), so it relies on
-                    // Awake having already run.
-                    rectTransform.DOKill(false);
+                    // The move tween is made on the transform (a RectTransform on UI objects), so it
+                    // is killed by that target, before Awake too.
+                    transform.DOKill(false);
                     if (!isTransfromPosition)
                         GetRectTrandform().anchoredPosition3D = showTargetPosition;
                     else
@@ -558,9 +569,9 @@ namespace UITween_OldVersion
             {
                 #region Position
                 case UITweenType.uiPosition:
-                    // This uses the field cached in Awake, not GetRectTrandform(), so it relies on
-                    // Awake having already run.
-                    rectTransform.DOKill(false);
+                    // The move tween is made on the transform (a RectTransform on UI objects), so it
+                    // is killed by that target, before Awake too.
+                    transform.DOKill(false);
                     if (!isTransfromPosition)
                         GetRectTrandform().anchoredPosition3D = hidePosition;
                     else
@@ -634,8 +645,8 @@ namespace UITween_OldVersion
         private void TweenOver()
         {
             isTweening = false;
-            // isShow and isHide are written together by Show, Hide, SetTarget and SetHide, so at
-            // most one branch below fires for a given completion.
+            // isShow and isHide are written together by Show, Hide, SetTarget and SetHide; the
+            // branch is chosen before the show chain runs, so at most one fires for a completion.
             if (useTweenOverCall)
             {
                 if (isShow)
@@ -651,7 +662,7 @@ namespace UITween_OldVersion
                             ShowOverPlayNextTween();
                     }
                 }
-                if (isHide)
+                else if (isHide)
                 {
                     if (HideOverNextIDToPlayer != string.Empty)
                     {
