@@ -95,13 +95,18 @@ public class CarParkUICtrl : MonoBehaviour
 		// callers must not use it earlier.
 		CarParkUICtrl.single = this;
 		this.ThiefCamera.SetActive(false);
-		// Each grant from a thief adds RewardNumber to the stored money. This handler is never
-		// removed, so a destroyed instance stays subscribed.
+		// Each grant from a thief adds RewardNumber to the stored money. OnDestroy removes this
+		// handler, so a destroyed instance is not called.
 		FreeModeThief.OnCash += new FreeModeThief.CashEvent(this.ShowReward);
 		this.FreashCtrl();
 		// The black mask is destroyed half a second after start. It covers the screen while the
 		// scene settles.
 		UnityEngine.Object.Destroy(this.blackmask, 0.5f);
+	}
+
+	private void OnDestroy()
+	{
+		FreeModeThief.OnCash -= new FreeModeThief.CashEvent(this.ShowReward);
 	}
 
 	public void OpenPause()

@@ -59,8 +59,11 @@ public class DancePeople : MonoBehaviour
 			this.walkPoints[i].position = vector;
 		}
 		base.transform.position = new Vector3(this.walkPoints[0].position.x, this.walkPoints[0].position.y, this.walkPoints[0].position.z);
-		this.people.transform.localEulerAngles = Vector3.zero;
-		this.police.transform.localEulerAngles = Vector3.zero;
+		// An object with its own Animator has no police and passenger to straighten.
+		if (this.people != null)
+			this.people.transform.localEulerAngles = Vector3.zero;
+		if (this.police != null)
+			this.police.transform.localEulerAngles = Vector3.zero;
 		base.transform.forward = (points[1].position - points[0].position).normalized;
 		if (startWalk)
 		{

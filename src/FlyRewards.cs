@@ -79,14 +79,14 @@ public class FlyRewards : MonoBehaviour
 
 	public int GetRandomActionIndex()
 	{
-		// Ranges are half-open [x, y). A draw inside none of them, as with an empty list, returns
-		// -1.
+		// Ranges are half-open [x, y), but the last also takes a draw at or past its end (1 itself,
+		// or a sum just below 1). An empty list returns -1.
 		float rand = UnityEngine.Random.Range(0.0f,1.0f);
 		for(int i = 0 ; i < actionRateList.Count ; i ++)
 		{
 			if(actionRateList[i].x <= rand)
 			{
-				if(rand < actionRateList[i].y)
+				if(rand < actionRateList[i].y || i == actionRateList.Count - 1)
 				{
 					return i;
 				}

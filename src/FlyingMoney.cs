@@ -29,12 +29,13 @@ public class FlyingMoney : MonoBehaviour {
             _targetObj.gameObject.SetActive(true);
             _targetObj.parent = targetText.parent;
             _targetObj.localScale = Vector3.one;
+            Transform copy = _targetObj;
             // SetUpdate(true) runs the tween on unscaled time, so it still plays while the game is
             // paused.
             _targetObj
                 .DOMoveY(_targetObj.position.y + moveUpDistance, animTime * moveUpTimePecent)
                 .SetUpdate(true)
-                .OnComplete(Anim2)
+                .OnComplete(() => { _targetObj = copy; Anim2(); })
                 ;
         }
     }
@@ -45,10 +46,11 @@ public class FlyingMoney : MonoBehaviour {
         float time = animTime * (1 - moveUpTimePecent - disappearTimepesent);
         if (FindObjectOfType<FinalPosition>() != null) {
             var tran = FindObjectOfType<FinalPosition>().transform;
+            Transform copy = _targetObj;
             _targetObj.SetParent(tran);
             _targetObj.DOMove(tran.position, time)
                 .SetUpdate(true)
-                .OnComplete(Anim3)
+                .OnComplete(() => { _targetObj = copy; Anim3(); })
                 .SetEase(this.loopType)
                 ;
         } else {
@@ -58,22 +60,23 @@ public class FlyingMoney : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each call acts on the latest copy only; if PlayAnim runs again before this, the older copy
-    /// is never faded or destroyed.
+    /// Acts on _targetObj, which each step's completion sets back to its own copy, so every copy
+    /// is faded and destroyed even when PlayAnim ran again meanwhile.
     /// </summary>
     public void Anim3() {
+        Transform copy = _targetObj;
         if (_targetObj.GetComponent<CanvasGroup>())
             _targetObj.GetComponent<CanvasGroup>()
                 .DOFade(0, animTime * disappearTimepesent)
                 .SetUpdate(true)
-                .OnComplete(() => Destroy(_targetObj.gameObject))
+                .OnComplete(() => Destroy(copy.gameObject))
                 ;
         else
             _targetObj.gameObject
                 .AddComponent<CanvasGroup>()
                 .DOFade(0, animTime * 0.1f)
                 .SetUpdate(true)
-                .OnComplete(() => Destroy(_targetObj.gameObject))
+                .OnComplete(() => Destroy(copy.gameObject))
                 ;
     }
 }

@@ -31,7 +31,7 @@ public class MissionArrow : MonoBehaviour
 			transform.position=target.position;
 			if(!ModeInfo.GetSington().IsInFreeMode&&!ModeInfo.GetSington().IsInMissionMode)
 			{
-				if(CarParkGameRule.single.roadMapCreator!=null&&CarParkGameRule.single.roadMapCreator.PoliceSaterAnim || CarParkGameRule.single.ThiefNum == 0 && CarParkGameRule.instanse.roadMapCreator.transform.FindChild("ParkPoint")!=null )
+				if((CarParkGameRule.single.roadMapCreator!=null&&CarParkGameRule.single.roadMapCreator.PoliceSaterAnim || CarParkGameRule.single.ThiefNum == 0) && CarParkGameRule.instanse.roadMapCreator.transform.FindChild("ParkPoint")!=null )
 				{
 					currentTargetItem = CarParkGameRule.instanse.roadMapCreator.transform.FindChild("ParkPoint").transform;
 				}

@@ -26,7 +26,7 @@ public class OilUseCheck : MonoBehaviour, IPointerUpHandler, IPointerDownHandler
     {
         if (OilAdder.GetSington().OilPesent() <= 0)
         {
-            CrossPlatformInputManager.SetAxisZero("Vertical");
+            CrossPlatformInputManager.SetAxisZero(oilAxis);
         }
 
        

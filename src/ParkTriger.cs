@@ -16,8 +16,9 @@ public class ParkTriger : MonoBehaviour {
 	void OnTriggerExit (Collider other) {
 		if (other.gameObject.name == "ParkCube") {
 			hitCount--;
-			// Cleared on any exit, even when another cube still overlaps.
-			target=null;
+			// Cleared when the last cube leaves, so target is set while any cube overlaps.
+			if (hitCount == 0)
+				target=null;
 		}
 	}
 

@@ -25,9 +25,8 @@ public class RandomStopPosition : MonoBehaviour//随便一个停车点
         ExtensityMethod.ClearNullItem(ref stopPoints);
         if (stopPoints.Count > 0)
         {
-            // The max is exclusive, so the last stop point is never chosen, and with one point the
-            // index is always 0.
-            int ss = Random.Range(0, stopPoints.Count - 1);
+            // The max is exclusive, so every stop point can be chosen.
+            int ss = Random.Range(0, stopPoints.Count);
             GameObject temp = stopPoints[ss];
             temp.name = "CarStartPoint";
             // Moves the chosen point out from under the root's hierarchy before the others are

@@ -8,7 +8,7 @@ using ExtensityMethodLibrary;
 public class TwistLimitAdjust : MonoBehaviour {
 	public CharacterJoint targetJoint;
 
-	void OnReset(){
+	void Reset(){
 		this.targetJoint = this.GetComponent<CharacterJoint> ();
 	}
 
@@ -22,11 +22,12 @@ public class TwistLimitAdjust : MonoBehaviour {
 
 	[ContextMenu("CheckConnectedBody")]
 	public void CheckConnectedBody(){
-		// Runs once on the first frame and then only when connectedBody is reassigned. A null
-		// connectedBody would reach CaculateLimit and dereference it.
+		// Runs once on the first frame and then only when connectedBody is reassigned. A cleared
+		// connectedBody keeps the limits as they are.
 		if (preConnectedBody != targetJoint.connectedBody) {
 			preConnectedBody = targetJoint.connectedBody;
-			CaculateTwistLimit (this.targetJoint);
+			if (preConnectedBody != null)
+				CaculateTwistLimit (this.targetJoint);
 		}
 	}
 
@@ -36,10 +37,10 @@ public class TwistLimitAdjust : MonoBehaviour {
 
 		float lowLimitValue;
 		float hightLimitValue;
-		// The span is the sum of both limit magnitudes. For example, low -30 and high 50 give a
-		// span of 80, split evenly around the current angle.
+		// The span is high minus low. For example, low -30 and high 50 give a span of 80, split
+		// evenly around the current angle.
 		CaculateLimit (targetJoint
-			, Mathf.Abs (lowTwistLimit.limit) + Mathf.Abs (highTwistLimit.limit)
+			, highTwistLimit.limit - lowTwistLimit.limit
 			, 0.5f
 			, out lowLimitValue
 			, out hightLimitValue);

@@ -272,7 +272,7 @@ public class normalRobberMove : MonoBehaviour {
             CarParkGameRule.instanse.currentmoto.transform.FindChild("RobberPosition").GetChild(0).GetComponent<Animator>().enabled = true;
         }
         isReadyToFly = false;
-        transform.Rotate(transform.up, 180);
+        transform.Rotate(Vector3.up, 180);
         anim.SetInteger("cash", 2);
         // ++startnum runs only when a next moto exists, so startnum never passes the last index.
         DOVirtual.DelayedCall(2, () => {

@@ -86,6 +86,26 @@ public class LevelGoalTests : GameTest
 		Assert.False (second.Find ("people").gameObject.activeSelf);
 		Assert.Equal ("1/1", Text ("Canvas/Goods"));
 		Assert.Null (Host.Find (Stop + "Bay"));
+
+		// One with its own Animator is only placed at the first point, facing the second.
+		DancePeople swat = new GameObject ("Swat").AddComponent<Animator> ().gameObject.AddComponent<DancePeople> ();
+		Host.Step ();
+		swat.WalkToTarget (new[] { first, second });
+		Assert.Equal (first.position, swat.transform.position);
+		Assert.True (Vector3.Angle (swat.transform.forward, second.position - first.position) < 1f);
+	}
+
+	[Fact]
+	public void TheCarStartsAtAnyOfItsStopPoints ()
+	{
+		bool last = false;
+		for (int i = 0; i < 20 && !last; i++) {
+			RandomStopPosition stops = new GameObject ("Stops").AddComponent<RandomStopPosition> ();
+			stops.stopPoints = new System.Collections.Generic.List<GameObject> { new GameObject ("A"), new GameObject ("B") };
+			stops.RandomStopPoint ();
+			last = stops.stopPoints [0].name == "A";
+		}
+		Assert.True (last);
 	}
 
 	[Fact]
@@ -113,6 +133,12 @@ public class LevelGoalTests : GameTest
 		DriveTo (rule.userCar, 260, 390, 15, true);
 		Host.RunSeconds (1f);
 		Assert.InRange (Bar (), 0.45f, 0.55f);
+		// A second cube of the car comes into the centre and leaves it: the bar goes on.
+		Transform cube = new GameObject ("ParkCube").AddComponent<BoxCollider> ().transform;
+		cube.SetParent (rule.userCar.transform, false);
+		Host.Step ();
+		cube.localPosition = new Vector3 (0, 50, 0);
+		Host.Step ();
 		Assert.False (Host.Find ("Canvas/Win").activeSelf);
 		Host.RunSeconds (1.1f);
 		Assert.True (point.GetComponent<ParkArea> ().succeed && Bar () == -1f);
@@ -141,6 +167,11 @@ public class LevelGoalTests : GameTest
 		rule.ThiefNum = 0;
 		Host.Step ();
 		Assert.True (Vector3.Angle (arrow.forward, point.position - arrow.position) < 25f);
+		// With no park point, the police start's arrow keeps to the thieves.
+		point.name = "Parked";
+		rule.roadMapCreator.PoliceSaterAnim = true;
+		Host.Step ();
+		Assert.DoesNotContain ("Exception", log.ToString ());
 	}
 
 	[Fact]

@@ -73,6 +73,9 @@ public class WorldTests : GameTest
 		Host.Step ();
 		Assert.Equal (1, rule.ThiefCatch);
 		Assert.Equal (2, rule.ThiefNum);
+		// The bike is rolled onto its side; the thief turns round on it, not over.
+		Host.RunSeconds (0.2f);
+		Assert.True (Vector3.Angle (bike.Find ("RobberPosition").GetChild (0).up, bike.up) < 1f);
 		Host.RunSeconds (2.2f);
 		Assert.True (rule.motos [1].gameObject.activeSelf);
 	}
@@ -156,6 +159,7 @@ public class WorldTests : GameTest
 	{
 		ModeInfo.GetSington ().GameStartSet ();
 		ModeInfo.GetSington ().IsInFreeMode = true;
+		Level (1);
 		CarParkGameRule rule = Level (1);
 		NpcCar bike = Host.Find ("ThiefRoad(Clone)/Moto0").GetComponent<NpcCar> ();
 		rule.userCar.transform.position = bike.transform.position - Vector3.forward * 10;
@@ -163,6 +167,15 @@ public class WorldTests : GameTest
 		Assert.Equal (NpcCar.NpcCarState.pause, bike.state);
 		Assert.False (Host.Find ("ThiefRoad(Clone)/Moto0/RobberPosition/Robber/CarCheck").activeSelf);
 		Assert.Equal (0, rule.ThiefNum);
+
+		// A free-ride thief the car touches pays once, in the level loaded again.
+		int money = Main.Sington ().GetUserData ().money;
+		BoxCollider thief = new GameObject ("FreeThief").AddComponent<BoxCollider> ();
+		thief.isTrigger = true;
+		thief.gameObject.AddComponent<FreeModeThief> ();
+		thief.transform.position = rule.userCar.transform.position;
+		Host.Step ();
+		Assert.Equal (money + CarParkUICtrl.single.RewardNumber, Main.Sington ().GetUserData ().money);
 	}
 
 	[Fact]
@@ -238,6 +251,24 @@ public class WorldTests : GameTest
 		Vector3 at = zone.dinosaurs [2].transform.position;
 		Host.RunSeconds (2f);
 		Assert.NotEqual (at, zone.dinosaurs [2].transform.position);
+	}
+
+	[Fact]
+	public void AJointsTwistLimitsCentreOnItsConnectedPart ()
+	{
+		CharacterJoint joint = null;
+		Host.RegisterScene ("Joint", () => {
+			joint = new GameObject ("Arm").AddComponent<CharacterJoint> ();
+			joint.lowTwistLimit = new SoftJointLimit { limit = -30 };
+			joint.highTwistLimit = new SoftJointLimit { limit = 50 };
+			joint.connectedBody = new GameObject ("Body").AddComponent<Rigidbody> ();
+			joint.connectedBody.transform.eulerAngles = new Vector3 (0, -20, 0);
+			joint.gameObject.AddComponent<TwistLimitAdjust> ();
+		});
+		Host.LoadScene ("Joint");
+		Host.Step ();
+		Assert.Equal (-20f, joint.lowTwistLimit.limit, 2);
+		Assert.Equal (60f, joint.highTwistLimit.limit, 2);
 	}
 
 	[Fact]
