@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using GameDataEditor;
 using UnityEngine;
 using UnityEngine.UI;
@@ -847,7 +848,7 @@ public class UnlockTypePanel : ZallalinComponent {
     /// </summary>
     public static bool GetUsdPriceValue(string usd, out float priceValue)
     {
-        return float.TryParse(usd.Replace(usdPriceSigner, string.Empty).Replace(" ", string.Empty), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out priceValue);
+        return float.TryParse(usd.Replace(usdPriceSigner, string.Empty).Replace(" ", string.Empty), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out priceValue);
     }
 
     /// <summary>

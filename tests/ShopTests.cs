@@ -2,6 +2,7 @@
 // the daily bonus and its streak, the daily spin; then the rules they rest on. Yesterday or a gap
 // is the saved day in PlayerPrefs.
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using GameDataEditor;
 using milaTor.Widget;
@@ -54,16 +55,16 @@ public class ShopTests : GameTest
 		Click ("Canvas/TopBar/Cash");
 		Click ("ShopPanle/Root/CashPack2");
 		Click ("ShopPanle/Root/RemoveAD");
-		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
-		System.Globalization.CultureInfo comma = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.InvariantCulture.Clone ();
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone ();
 		comma.NumberFormat.NumberDecimalSeparator = ",";
 		comma.NumberFormat.NumberGroupSeparator = " ";
-		System.Globalization.CultureInfo.CurrentCulture = comma;
+		CultureInfo.CurrentCulture = comma;
 		try {
 			Click ("Canvas/TopBar/Outlets");
 			Host.RunSeconds (1f);
 		} finally {
-			System.Globalization.CultureInfo.CurrentCulture = culture;
+			CultureInfo.CurrentCulture = culture;
 		}
 		Assert.Equal ("67% OFF", Host.Find (Outlet + "/Promotion/Off").GetComponent<Text> ().text);
 		Assert.Equal ("$ 0.99", Host.Find (Outlet + "/Price").GetComponent<Text> ().text);
