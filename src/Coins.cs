@@ -69,23 +69,23 @@ public class Coins : MonoBehaviour
 	/// </summary>
 	public static string ToSeparatedNumber(string targetString, int targetSeparatedCount = 3, string targetSeparatedString = ",")
 	{
-		string text = targetString;
-		int num = 0;
-		int num2 = targetString.LastIndexOf(".");
-		if (num2 == -1)
+		string separated = targetString;
+		int digitCount = 0;
+		int pointIndex = targetString.LastIndexOf(".");
+		if (pointIndex == -1)
 		{
-			num2 = targetString.Length;
+			pointIndex = targetString.Length;
 		}
-		for (int num3 = num2 - 1; num3 >= 0; num3--)
+		for (int index = pointIndex - 1; index >= 0; index--)
 		{
-			num++;
-			if (num % targetSeparatedCount == 0 && num != 0 && num3 != 0)
+			digitCount++;
+			if (digitCount % targetSeparatedCount == 0 && digitCount != 0 && index != 0)
 			{
-				Debug.Log("temp : " + num + " Index : " + num3);
-				text = text.Insert(num3, targetSeparatedString);
+				Debug.Log("temp : " + digitCount + " Index : " + index);
+				separated = separated.Insert(index, targetSeparatedString);
 			}
 		}
 		Debug.Log("OldCount");
-		return text;
+		return separated;
 	}
 }
