@@ -22,10 +22,10 @@ public class MainBackButton : MonoBehaviour {
 	void Update () {
         if (checkifNeedItem)
         {
-            bool flag = NeedBackButton(backSceneName);
+            bool needBackButton = NeedBackButton(backSceneName);
             // Scaling to zero hides the button while Update keeps running.
-            transform.localScale = flag ? Vector3.one : Vector3.zero;
-            UnlockTypePanel.ToggleOjectActive(conflitItems, !flag);
+            transform.localScale = needBackButton ? Vector3.one : Vector3.zero;
+            UnlockTypePanel.ToggleOjectActive(conflitItems, !needBackButton);
         }
 	}
 

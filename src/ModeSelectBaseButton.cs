@@ -67,14 +67,14 @@ public class ModeSelectBaseButton : MonoBehaviour
 	{
 		FreshModeNameText();
 		AnalyticsEvent.LogItemClickEvent(modeName + " Click");
-		var flag = isUnlock;
+		var unlocked = isUnlock;
 
-		UnlockTypePanel.ToggleOjectActive(lockStateItems, !flag);
-		UnlockTypePanel.ToggleOjectActive(hasUnLockStateItems, flag);
+		UnlockTypePanel.ToggleOjectActive(lockStateItems, !unlocked);
+		UnlockTypePanel.ToggleOjectActive(hasUnLockStateItems, unlocked);
 
 		// Locked: hand the unlock panel its price and callbacks. With autoEnterModeAfterUnlock,
 		// PlayMode is passed as well, so the mode starts after a successful unlock.
-		if (!flag)
+		if (!unlocked)
 		{
 			System.Action enterModeDelegate=null;
 			if(autoEnterModeAfterUnlock)
@@ -90,7 +90,7 @@ public class ModeSelectBaseButton : MonoBehaviour
 		if(unlockStateDescribleText!=null)
 		{
 			// The format strings take modeName as {0}, e.g. "Unlock {0} Now?".
-			unlockStateDescribleText.text = string.Format(flag?hasUnLockDescribleFormat:lockDescribleFormat, modeName);
+			unlockStateDescribleText.text = string.Format(unlocked?hasUnLockDescribleFormat:lockDescribleFormat, modeName);
 		}
 
 	}

@@ -13,8 +13,8 @@ public class UnlockAll : MonoBehaviour {
 		Main.Sington ().GetUserData ().money = 999999999;
 
 		// Up to 40, while the mode has the level: hard mode has fewer.
-		for (int privenia = 1; privenia <= 40 && !Main.Sington ().GetNowLevelData (privenia).IsNullOrEmpty (); privenia++) {
-			Main.Sington ().GetNowLevelData (privenia).isunlock = true;
+		for (int level = 1; level <= 40 && !Main.Sington ().GetNowLevelData (level).IsNullOrEmpty (); level++) {
+			Main.Sington ().GetNowLevelData (level).isunlock = true;
 		}
 	}
 
