@@ -76,7 +76,7 @@ public class LevelSelect : MonoBehaviour {
 		sceneSelect.SetLevelPageSelect (selectType);
 		// Rounded up so a partly filled page still counts; e.g. 25 levels at 10 per page give 3
 		// pages.
-		int pageMax = Mathf.CeilToInt ((float)targetLevelKeys.Count / (float)levelListMaker.GetPageCountPer ());
+		int pageMax = Mathf.CeilToInt ((float)targetLevelKeys.Count / levelListMaker.GetPageCountPer ());
 		selectType.maxPage =pageMax;
 		List<LevelIcon> targetIconList = inHardMode ? hardLevelIcons : normalLevelIcons;
 		// Icons are made once per mode and reused on later calls.

@@ -30,17 +30,17 @@ public class SetScreen : MonoBehaviour
             int tWidth = 1280;
             int tHeight = 800;
 
-            float tScreen = (float)tWidth / (float)tHeight;
-            float curScreen = (float)width / (float)height;
+            float tScreen = (float)tWidth / tHeight;
+            float curScreen = (float)width / height;
 
             // Keeps the screen aspect ratio: a 2560x1440 screen (1.78) becomes 1422x800.
             if (tScreen < curScreen)
             {
-                tWidth = (int)Mathf.FloorToInt(tHeight * curScreen);
+                tWidth = Mathf.FloorToInt(tHeight * curScreen);
             }
             else if (tScreen > curScreen)
             {
-                tHeight = (int)Mathf.FloorToInt(tWidth / curScreen);
+                tHeight = Mathf.FloorToInt(tWidth / curScreen);
             }
 
             scaleWidth = tWidth;
