@@ -245,7 +245,7 @@ namespace UITween_OldVersion
                         // showTargetPosition is added to wherever the element already is. For
                         // example, at (100, 0, 0) with a target of (0, 50, 0) it ends at (100, 50,
                         // 0).
-                        t = GetRectTrandform().DOAnchorPos3D(showTargetPosition, showTime).SetDelay(showDelayTime).SetLoops(showLoopTime, showLoopType).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                        t = GetRectTrandform().DOAnchorPos3D(showTargetPosition, showTime).SetDelay(showDelayTime).SetLoops(showLoopTime, showLoopType).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver);
 
                         isTweening = true;
                     }
@@ -255,7 +255,7 @@ namespace UITween_OldVersion
                         // position.
                         if (!isRelated)
                             transform.localPosition = showStartPosition;
-                        t = transform.DOLocalMove(showTargetPosition, showTime).SetDelay(showDelayTime).SetLoops(showLoopTime, showLoopType).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                        t = transform.DOLocalMove(showTargetPosition, showTime).SetDelay(showDelayTime).SetLoops(showLoopTime, showLoopType).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver);
                         isTweening = true;
                     }
                     break;
@@ -267,7 +267,7 @@ namespace UITween_OldVersion
                     // to the current rotation.
                     if (!isRelated)
                         transform.localEulerAngles = showStartAngle;
-                    t = transform.DOLocalRotate(showTargetAngle, showTime).SetLoops(showLoopTime, showLoopType).SetDelay(showDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                    t = transform.DOLocalRotate(showTargetAngle, showTime).SetLoops(showLoopTime, showLoopType).SetDelay(showDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver);
                     isTweening = true;
                     break;
                 #endregion
@@ -279,7 +279,7 @@ namespace UITween_OldVersion
                     // 0.5) becomes (1.5, 1.5, 1.5).
                     if (!isRelated)
                         transform.localScale = showStartScale;
-                    t = transform.DOScale(showTargetScale, showTime).SetDelay(showDelayTime).SetUpdate(ignoreTimeScale).SetLoops(showLoopTime, showLoopType).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                    t = transform.DOScale(showTargetScale, showTime).SetDelay(showDelayTime).SetUpdate(ignoreTimeScale).SetLoops(showLoopTime, showLoopType).SetRelative(isRelated).OnComplete(TweenOver);
                     isTweening = true;
                     break;
                 #endregion
@@ -288,7 +288,7 @@ namespace UITween_OldVersion
                 case UITweenType.uiRectTransfrom:
                     if (!isRelated)
                         GetRectTrandform().sizeDelta = showStartSize;
-                    t = GetRectTrandform().DOSizeDelta(showTargetSize, showTime).SetLoops(showLoopTime, showLoopType).SetDelay(showDelayTime).SetRelative(isRelated).SetUpdate(ignoreTimeScale).OnComplete(TweenOver) as Tweener;
+                    t = GetRectTrandform().DOSizeDelta(showTargetSize, showTime).SetLoops(showLoopTime, showLoopType).SetDelay(showDelayTime).SetRelative(isRelated).SetUpdate(ignoreTimeScale).OnComplete(TweenOver);
 
                     isTweening = true;
                     break;
@@ -304,7 +304,7 @@ namespace UITween_OldVersion
                         // current colour.
                         if (!isRelated)
                             GetImage().color = showStartColor;
-                        t = GetImage().DOColor(showTargetColor, showTime).SetDelay(showDelayTime).SetUpdate(ignoreTimeScale).SetLoops(showLoopTime, showLoopType).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                        t = GetImage().DOColor(showTargetColor, showTime).SetDelay(showDelayTime).SetUpdate(ignoreTimeScale).SetLoops(showLoopTime, showLoopType).SetRelative(isRelated).OnComplete(TweenOver);
 
                         isTweening = true;
                     }
@@ -312,7 +312,7 @@ namespace UITween_OldVersion
                     {
                         if (!isRelated)
                             GetSpriteRender().color = showStartColor;
-                        t = GetSpriteRender().DOColor(showTargetColor, showTime).SetDelay(showDelayTime).SetUpdate(ignoreTimeScale).SetLoops(showLoopTime, showLoopType).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                        t = GetSpriteRender().DOColor(showTargetColor, showTime).SetDelay(showDelayTime).SetUpdate(ignoreTimeScale).SetLoops(showLoopTime, showLoopType).SetRelative(isRelated).OnComplete(TweenOver);
 
                         isTweening = true;
                     }
@@ -353,14 +353,14 @@ namespace UITween_OldVersion
                         // set the snap is skipped and hidePosition acts as an offset.
                         if (!isRelated)
                             GetRectTrandform().anchoredPosition3D = showTargetPosition;
-                        t = GetRectTrandform().DOAnchorPos3D(hidePosition, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                        t = GetRectTrandform().DOAnchorPos3D(hidePosition, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver);
                         isTweening = true;
                     }
                     else
                     {
                         if (!isRelated)
                             transform.localPosition = showTargetPosition;
-                        t = transform.DOLocalMove(hidePosition, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                        t = transform.DOLocalMove(hidePosition, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver);
                         isTweening = true;
                     }
                     break;
@@ -370,7 +370,7 @@ namespace UITween_OldVersion
                 case UITweenType.uiRotate:
                     if (!isRelated)
                         transform.localEulerAngles = showTargetAngle;
-                    t = transform.DOLocalRotate(hideAngle, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                    t = transform.DOLocalRotate(hideAngle, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver);
                     isTweening = true;
                     break;
                 #endregion
@@ -379,7 +379,7 @@ namespace UITween_OldVersion
                 case UITweenType.uiScale:
                     if (!isRelated)
                         transform.localScale = showTargetScale;
-                    t = transform.DOScale(hideScale, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                    t = transform.DOScale(hideScale, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver);
                     isTweening = true;
                     break;
                 #endregion
@@ -388,7 +388,7 @@ namespace UITween_OldVersion
                 case UITweenType.uiRectTransfrom:
                     if (!isRelated)
                         GetRectTrandform().sizeDelta = showTargetSize;
-                    t = GetRectTrandform().DOSizeDelta(hideSize, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetRelative(isRelated).SetUpdate(ignoreTimeScale).OnComplete(TweenOver) as Tweener;
+                    t = GetRectTrandform().DOSizeDelta(hideSize, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetRelative(isRelated).SetUpdate(ignoreTimeScale).OnComplete(TweenOver);
                     isTweening = true;
                     break;
                 #endregion
@@ -399,14 +399,14 @@ namespace UITween_OldVersion
                     {
                         if (!isRelated)
                             GetImage().color = showTargetColor;
-                        t = GetImage().DOColor(hideColor, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                        t = GetImage().DOColor(hideColor, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver);
                         isTweening = true;
                     }
                     else
                     {
                         if (!isRelated)
                             GetSpriteRender().color = showTargetColor;
-                        t = GetSpriteRender().DOColor(hideColor, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver) as Tweener;
+                        t = GetSpriteRender().DOColor(hideColor, hideTime).SetLoops(hideLoopTime, hideLoopType).SetDelay(hideDelayTime).SetUpdate(ignoreTimeScale).SetRelative(isRelated).OnComplete(TweenOver);
                         isTweening = true;
                     }
                     break;
