@@ -1,30 +1,45 @@
-using GameDataEditor;
+/*===================================================
+* Auto create by GameDataEditor 
+=====================================================*/
+using System;
+using System.Collections.Generic;
 using UnityEngine;
-
 namespace GameDataEditor
 {
-    public interface IGDEPropertyCoin
-    {
-        int coin { get; set; }
-    }
+	/// <summary>
+	/// An unlock type has no fields of its own: its key ("Coin", "GoldAndDollar", ...) is what
+	/// callers test, by substring, against the GDEUnlockTypeDataKeys names.
+	/// </summary>
+	[System.Serializable]
+	public class GDEUnlockTypeData : IGDEData
+	{
+		public GDEUnlockTypeData()
+		{
+			_key = string.Empty;
+		}
 
-    /// <summary>
-    /// Combined unlock modes are plain values, not flags: CoinAndDollar is 4, not Coin|Dollar,
-    /// which would be 3.
-    /// </summary>
-    public enum GDEUnlockTypeDataKeys
-    {
-        None = 0,
-        Coin = 1,
-        Dollar = 2,
-        WatchAd = 3,
-        CoinAndDollar = 4,
-        CoinAndWatchAd = 5,
-        WatchAdAndDollar = 6,
-        Gift = 7,
-        Gold = 8,
-        GoldAndCoin = 9,
-        GoldAndWatchAd = 10,
-        GoldAndDollar = 11
-    }
+		public GDEUnlockTypeData(string key)
+		{
+			_key = key;
+
+		}
+
+		public override void LoadFromDict(string dataKey, Dictionary<string, object> dict)
+		{
+			_key = dataKey;
+			LoadFromSavedData(dataKey);
+		}
+
+		public override void LoadFromSavedData(string dataKey)
+		{
+			_key = dataKey;
+		}
+
+		public void ResetAll()
+		{
+			Dictionary<string, object> dict;
+			GDEDataManager.Get(_key, out dict);
+			LoadFromDict(_key, dict);
+		}
+	}
 }
