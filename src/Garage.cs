@@ -122,7 +122,7 @@ public class Garage : ZallalinComponent
 	public void ShowGarageTip1(){
 		// Only opens when no widget is stacked on top, so the tip never covers another panel.
 		if(WidgetManager.Instance.nowStackSize==0){
-			GameObject import=Instantiate(Resources.Load("Garege_Tip1")) as GameObject;
+			GameObject tip=Instantiate(Resources.Load("Garege_Tip1")) as GameObject;
 			
 			PlayerPrefs.SetInt("ShowGarageTip1",PlayerPrefs.GetInt("ShowGarageTip1",0)+1);
 		}
@@ -181,12 +181,10 @@ public class Garage : ZallalinComponent
 	/// Returns the list position of the preview paint, which PaintClick uses to scroll to it.
 	/// </summary>
 	public int GetNowPaintNumber(){
-		var pa=cars[nowCar].paint_list;
-		return pa.GetElementIndex(cars[nowCar].temppaint);
+		return cars[nowCar].paint_list.GetElementIndex(cars[nowCar].temppaint);
 	}
 	public int GetNowWheelNumber(){
-		var pa=cars[nowCar].wheel_list;
-		return pa.GetElementIndex(cars[nowCar].tempwheel);
+		return cars[nowCar].wheel_list.GetElementIndex(cars[nowCar].tempwheel);
 	}
 	
 	public void UnlockCarSuccess(){
@@ -234,25 +232,25 @@ public class Garage : ZallalinComponent
 	/// nowpaint.
 	/// </summary>
 	void ChangeColor(NotificationCenter.Notification note){
-		var data=(CarItemsView)note.sender;
-		if(data._data.isunlock){
-			GetNowCar().nowpaint=data._data;
+		var cell=(CarItemsView)note.sender;
+		if(cell._data.isunlock){
+			GetNowCar().nowpaint=cell._data;
 		}
 		// Sound and notice are skipped when the same paint is chosen again.
-		if(GetNowCar().temppaint!=data._data){
+		if(GetNowCar().temppaint!=cell._data){
 			MasterAudio.PlaySound("Paint");
-			GetNowCar().temppaint=data._data;
+			GetNowCar().temppaint=cell._data;
 			NotificationCenter.DefaultCenter.PostNotification(this, "FreashPartyBusSurface_Temp_Color");
 		}
 	}
 	void ChangeWheel(NotificationCenter.Notification note){
-		var data=(CarItemsView)note.sender;
-		if(data._data.isunlock){
-			GetNowCar().nowwheel=data._data;
+		var cell=(CarItemsView)note.sender;
+		if(cell._data.isunlock){
+			GetNowCar().nowwheel=cell._data;
 		}
-		if(GetNowCar().tempwheel!=data._data){
+		if(GetNowCar().tempwheel!=cell._data){
 			MasterAudio.PlaySound("WheelUpdate");
-			GetNowCar().tempwheel=data._data;
+			GetNowCar().tempwheel=cell._data;
 			NotificationCenter.DefaultCenter.PostNotification(this, "FreashPartyBusSurface_Temp_Wheel");
 		}
 	}
@@ -466,10 +464,10 @@ public class Garage : ZallalinComponent
 		// An empty bar list skips the data lookup.
 		if(list.Length > 0)
 		{
-			float currentLevelMaxSpeed = 0;
-			float maxLevelMaxSpeed = 0;
-			getInfo(carData, ref currentLevelMaxSpeed, ref maxLevelMaxSpeed);
-			PropertyDisplayer.Fill(list, currentLevelMaxSpeed, maxLevelMaxSpeed);
+			float currentLevelValue = 0;
+			float maxLevelValue = 0;
+			getInfo(carData, ref currentLevelValue, ref maxLevelValue);
+			PropertyDisplayer.Fill(list, currentLevelValue, maxLevelValue);
 		}
 	}
 	
