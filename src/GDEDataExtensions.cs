@@ -130,13 +130,13 @@ public static class GDEDataExtensions
 		
 	public static int GetElementIndex<T>(this List<T> list, string targetKey) where T : IGDEData, new()
 	{
-		int key = -1;
+		int index = -1;
 		
 		// A null or empty key is logged and gives -1 without scanning the list.
 		if( string.IsNullOrEmpty( targetKey ) )
 		{
 			Debug.LogError("Data Key is null");
-			return key; 
+			return index; 
 		}	
 		else if( !string.IsNullOrEmpty( targetKey ) )
 		{
@@ -148,7 +148,7 @@ public static class GDEDataExtensions
 				{					
 					if( targetKey == list[i].Key )
 					{
-						key = i;
+						index = i;
 						break;
 					}
 				}
@@ -165,7 +165,7 @@ public static class GDEDataExtensions
 			Debug.LogError(string.Format("Error data of {0} is null!", targetKey) );
 		}
 		
-		return key;
+		return index;
 	}
 	
 	/// <summary>

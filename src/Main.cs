@@ -89,8 +89,7 @@ public class Main : MonoBehaviour {
 	}
 
 	public static bool  PayMoeny(GDEUnLockItemData item,bool playSoundEffect,bool isGoldMoney){
-		bool suc =PayMoeny (isGoldMoney ? item.gold : item.coin, playSoundEffect,isGoldMoney);
-		return suc;
+		return PayMoeny (isGoldMoney ? item.gold : item.coin, playSoundEffect,isGoldMoney);
 	}
 	public static bool  PayMoeny(int count,bool playSoundEffect,bool isGoldMoney){
 		return  	AdjustMoney (-count,playSoundEffect,isGoldMoney);
