@@ -228,9 +228,9 @@ public class FirstPurchaseItem : ZallalinComponent
 
         showedItemAniamtor = false;
         WidgetManager.Instance.Push(WidgetName.OutletsTipPanel, true, true, false, false);
-        var obj = WidgetManager.Instance.GetWidget(WidgetName.OutletsTipPanel) as ItemsTipW;
-        obj.SetIcons(new Sprite[] { icon.sprite });
-        obj.OnHide.AddListener(AniamtorAfterTip);
+        var tip = WidgetManager.Instance.GetWidget(WidgetName.OutletsTipPanel) as ItemsTipW;
+        tip.SetIcons(new Sprite[] { icon.sprite });
+        tip.OnHide.AddListener(AniamtorAfterTip);
     }
 
     [ContextMenu("AniamtorAfterTip")]

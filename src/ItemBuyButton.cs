@@ -81,29 +81,29 @@ public class ItemBuyButton : MonoBehaviour {
 	void SetLock(){
 		// For paint the swatch ends as the full colour; only the button is dimmed to half grey
 		// with full alpha.
-		Color temcol = (data.paintcolor)*0.5f;
+		Color dimColor = (data.paintcolor)*0.5f;
 		
 		if(type==ItemType.paint){
-			temcol.a=1;
-			paintColor.color = temcol;
+			dimColor.a=1;
+			paintColor.color = dimColor;
 			paintColor.color = data.paintcolor;
 		}
 		if(type==ItemType.wheel){
-			temcol=Color.white*0.5f;
-			temcol.a=1;
+			dimColor=Color.white*0.5f;
+			dimColor.a=1;
 			paintColor.sprite=Resources.Load<Sprite>("Icon/"+data.icon);
 			paintColor.SetNativeSize();
 		}
 		if(type==ItemType.board){
-			temcol=Color.white*0.5f;
-			temcol.a=1;
+			dimColor=Color.white*0.5f;
+			dimColor.a=1;
 			paintColor.SetNativeSize();
 		}
 		
 		
-		temcol=Color.white*0.5f;
-		temcol.a=1;
-		button.color = temcol;
+		dimColor=Color.white*0.5f;
+		dimColor.a=1;
+		button.color = dimColor;
 		carlock.gameObject.SetActive(true);
 		needmoney.text = string.Empty + data.unLockItem.coin;
 	}

@@ -23,9 +23,9 @@ public class ItemSkin : MonoBehaviour {
         }
         // The spawned skin takes the placeholder's position, rotation, parent and local scale, and
         // the placeholder is then destroyed.
-        GameObject thenweItem = (GameObject)Instantiate(loadSkinItem.skinList[index].GetNewItem(), transform.position,transform.rotation);
-        thenweItem.transform.parent = transform.parent;
-        thenweItem.transform.localScale = transform.localScale;
+        GameObject newItem = Instantiate(loadSkinItem.skinList[index].GetNewItem(), transform.position,transform.rotation);
+        newItem.transform.parent = transform.parent;
+        newItem.transform.localScale = transform.localScale;
         Destroy(this.gameObject);
     }
 }

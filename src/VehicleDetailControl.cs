@@ -38,7 +38,7 @@ public class VehicleDetailControl : MonoBehaviour {
 			if (carHorns.Length > 0) {
 				// The clamp keeps an out-of-range car index pointing at the first or last horn
 				// instead of throwing.
-				return carHorns [Mathf.Clamp ((int)nowCarIndex, 0, (int)carHorns.Length - 1)];
+				return carHorns [Mathf.Clamp (nowCarIndex, 0, carHorns.Length - 1)];
 			}
 
 			return null;
@@ -294,9 +294,9 @@ public class VehicleDetailControl : MonoBehaviour {
 	/// Each is written only when its value changes.
 	/// </summary>
 	public void ToggleFirstCameraView(bool targetFlag){
-		for (int privenia = 0; privenia < bodyMeshRendererList.Count; privenia++) {
-			if (bodyMeshRendererList [privenia].enabled != !targetFlag) {
-				bodyMeshRendererList [privenia].enabled = !targetFlag;
+		for (int i = 0; i < bodyMeshRendererList.Count; i++) {
+			if (bodyMeshRendererList [i].enabled != !targetFlag) {
+				bodyMeshRendererList [i].enabled = !targetFlag;
 			}
 		}
 
