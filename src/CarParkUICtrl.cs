@@ -125,9 +125,9 @@ public class CarParkUICtrl : MonoBehaviour
 	/// </summary>
 	public string GetTimeString(float mtime)
 	{
-		int num = (int)(mtime / 60f);
-		int num2 = (int)(mtime - (float)(num * 60));
-		return num.ToString("00") + ":" + num2.ToString("00");
+		int minutes = (int)(mtime / 60f);
+		int seconds = (int)(mtime - minutes * 60);
+		return minutes.ToString("00") + ":" + seconds.ToString("00");
 	}
 
 	public void FreashCtrl()
@@ -233,9 +233,9 @@ public class CarParkUICtrl : MonoBehaviour
 	/// </summary>
 	private void FreashTime()
 	{
-		int num = (int)(this.gameRule.time / 60f);
-		int num2 = (int)(this.gameRule.time - (float)(num * 60));
-		this.gameTimeText.text = num.ToString("00") + ":" + num2.ToString("00");
+		int minutes = (int)(this.gameRule.time / 60f);
+		int seconds = (int)(this.gameRule.time - minutes * 60);
+		this.gameTimeText.text = minutes.ToString("00") + ":" + seconds.ToString("00");
 	}
 
 	public void ShowReward()
@@ -245,10 +245,10 @@ public class CarParkUICtrl : MonoBehaviour
 		Main.Sington().GetUserData().money += this.RewardNumber;
 	}
 
-	public void FreshGuideNum(int num)
+	public void FreshGuideNum(int count)
 	{
-		this.GuideNumText.text = num.ToString();
-		// The reward label is fixed at "100" whatever num is.
+		this.GuideNumText.text = count.ToString();
+		// The reward label is fixed at "100" whatever count is.
 		this.GuiderewardText.text = "100";
 		this.GuideAnim.PlayAnim();
 		MasterAudio.PlaySound("GetReward", 1f, null, 0f, null, false, false);
