@@ -23,22 +23,22 @@ public class VehicleHpInfo : MonoBehaviour {
 		// The template is active while cloning so the copies start active. It is hidden again at
 		// the end so it never shows as an extra life.
 		hpOneLifeItemPrefab.SetActive (true);
-		for (int privenia = 0; privenia < fullHpValue; privenia++) {
-			if (lifes.Count <= privenia) {
-				GameObject addtion = Instantiate (hpOneLifeItemPrefab) as GameObject;
+		for (int i = 0; i < fullHpValue; i++) {
+			if (lifes.Count <= i) {
+				GameObject addtion = Instantiate (hpOneLifeItemPrefab);
 				addtion.transform.SetParent (hpOneLifeItemPrefab.transform.parent);
 				addtion.transform.localScale = hpOneLifeItemPrefab.transform.localScale;
 				lifes.Add (addtion);
 			} else {
-				if (!lifes [privenia].activeSelf) {
-					lifes [privenia].SetActive (true);
+				if (!lifes [i].activeSelf) {
+					lifes [i].SetActive (true);
 				}
 			}
 		}
 
-		for (int privenia = fullHpValue; privenia < lifes.Count; privenia++) {
-			if (lifes [privenia].activeSelf) {
-				lifes [privenia].SetActive (false);
+		for (int i = fullHpValue; i < lifes.Count; i++) {
+			if (lifes [i].activeSelf) {
+				lifes [i].SetActive (false);
 			}
 		}
 
