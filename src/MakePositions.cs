@@ -19,7 +19,7 @@ public class MakePositions : MonoBehaviour {
 		}
 		for (int i = 0; i < positions.Count; i++) {
 			GameObject prefab = dinosaurPrefabs [Random.Range (0, dinosaurPrefabs.Count)];
-			GameObject dinosaur = (GameObject)Instantiate (prefab, positions [i].position, positions [i].rotation);
+			GameObject dinosaur = Instantiate (prefab, positions [i].position, positions [i].rotation);
 			dinosaur.transform.parent = transform;
 			AiBase ai = dinosaur.GetComponent<AiBase> ();
 			if (ai != null) {
@@ -30,10 +30,10 @@ public class MakePositions : MonoBehaviour {
 		}
 	}
 
-	public void setStartAI(bool flag){
+	public void setStartAI(bool start){
 		for (int i = 0; i < dinosaurs.Count; i++) {
 			if (dinosaurs [i] != null) {
-				dinosaurs [i].isStartAI = flag;
+				dinosaurs [i].isStartAI = start;
 			}
 		}
 	}

@@ -134,17 +134,17 @@ public class RoadMapCreator : MonoBehaviour {
                 {
                     if (mapsName[i] == mapLoader.maps[j].name)
                     {
-                        GameObject temp = (GameObject)Instantiate(mapLoader.maps[j], mapsPosition[i], Quaternion.Euler(mapsAnlge[i]));
-                        loadmap.Add(temp.GetComponent<Map>());
-                        temp.transform.parent = this.transform;
+                        GameObject tile = Instantiate(mapLoader.maps[j], mapsPosition[i], Quaternion.Euler(mapsAnlge[i]));
+                        loadmap.Add(tile.GetComponent<Map>());
+                        tile.transform.parent = this.transform;
 
                         if (!stopsActive[i])
                         {
-                            temp.GetComponent<Map>().DestoryBusStop();
+                            tile.GetComponent<Map>().DestoryBusStop();
                         }
                         else
                         {
-                            parkMissionList.Add(temp.GetComponentInChildren<ParkArea>());
+                            parkMissionList.Add(tile.GetComponentInChildren<ParkArea>());
                         }
 
                     }
@@ -154,17 +154,17 @@ public class RoadMapCreator : MonoBehaviour {
             }
 
 
-            GameObject tempstart = (GameObject)Instantiate(mapLoader.startMap, startMapPosition, Quaternion.Euler(startMapAngle));
-            tempstart.transform.parent = this.transform;
+            GameObject startTile = Instantiate(mapLoader.startMap, startMapPosition, Quaternion.Euler(startMapAngle));
+            startTile.transform.parent = this.transform;
             // The start tile goes in at index 0 and the end tile at the end, so loadmap runs in
             // driving order.
-            loadmap.Insert(0, tempstart.GetComponent<Map>());
-            startParkingLot = tempstart.GetComponentInChildren<ParkingLotControl>();
+            loadmap.Insert(0, startTile.GetComponent<Map>());
+            startParkingLot = startTile.GetComponentInChildren<ParkingLotControl>();
 
-            GameObject tempend = (GameObject)Instantiate(mapLoader.endMap, endMapPosition, Quaternion.Euler(endMapAngle));
-            tempend.transform.parent = this.transform;
-            loadmap.Add(tempend.GetComponent<Map>());
-            finalParkingLot = tempend.GetComponentInChildren<ParkingLotControl>();
+            GameObject endTile = Instantiate(mapLoader.endMap, endMapPosition, Quaternion.Euler(endMapAngle));
+            endTile.transform.parent = this.transform;
+            loadmap.Add(endTile.GetComponent<Map>());
+            finalParkingLot = endTile.GetComponentInChildren<ParkingLotControl>();
         }
 
 		GameObject T_road = Instantiate(ThiefRoad, ThiefRoad.transform.position, Quaternion.identity) as GameObject;
@@ -278,39 +278,39 @@ public class RoadMapCreator : MonoBehaviour {
 			if(max<=0)break;
 		}
 
-		Map temp=((GameObject)Instantiate(mapLoader.startMap, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f))).GetComponent<Map>();
+		Map tile=Instantiate(mapLoader.startMap, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 
-		loadmap.Insert(0,temp);
+		loadmap.Insert(0,tile);
 
-		temp.transform.parent=this.transform;
-		startMapPosition=temp.transform.position;
-		startMapAngle =temp.transform.eulerAngles;
+		tile.transform.parent=this.transform;
+		startMapPosition=tile.transform.position;
+		startMapAngle =tile.transform.eulerAngles;
 
 		// Steps one tile past the last exit to place the end lot. Tiles sit on a 130-unit grid,
 		// e.g. nowVec (1,3) → (130, 0, 390).
 		nowVec += loadmap[loadmap.Count - 1].outMapVec;
 
-		temp=((GameObject)Instantiate(mapLoader.endMap, new Vector3(nowVec.x*130f, 0f, nowVec.y*130f), Quaternion.Euler(0f, 0f, 0f))).GetComponent<Map>();
+		tile=Instantiate(mapLoader.endMap, new Vector3(nowVec.x*130f, 0f, nowVec.y*130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
 
 		// Faces the end lot back toward the incoming road. These checks run in order, so a later
 		// match overrides an earlier one.
 		if(loadmap[loadmap.Count - 1].outMapVec.x == 1)
-			temp.transform.localEulerAngles=new Vector3(0,270,0);
+			tile.transform.localEulerAngles=new Vector3(0,270,0);
 
 		if(loadmap[loadmap.Count - 1].outMapVec.x == -1)
-			temp.transform.localEulerAngles=new Vector3(0,90,0);
+			tile.transform.localEulerAngles=new Vector3(0,90,0);
 		
 		if(loadmap[loadmap.Count - 1].outMapVec.y == 1)
-			temp.transform.localEulerAngles=new Vector3(0,180,0);
+			tile.transform.localEulerAngles=new Vector3(0,180,0);
 		
 		if(loadmap[loadmap.Count - 1].outMapVec.y == -1)
-			temp.transform.localEulerAngles=new Vector3(0,0,0);
+			tile.transform.localEulerAngles=new Vector3(0,0,0);
 
-		loadmap.Add(temp);
+		loadmap.Add(tile);
 
-		temp.transform.parent=this.transform;
-		endMapPosition=temp.transform.position;
-		endMapAngle=temp.transform.eulerAngles;
+		tile.transform.parent=this.transform;
+		endMapPosition=tile.transform.position;
+		endMapAngle=tile.transform.eulerAngles;
 
 		// Allows 13 s per road tile, e.g. 10 tiles → 130 s.
 		BestTime=mapsName.Count*13;
@@ -397,23 +397,23 @@ public class RoadMapCreator : MonoBehaviour {
 
 		nowVec += lastIn;
 		
-		Map temp=((GameObject)Instantiate(mapLoader.maps[index], new Vector3(nowVec.x*130f, 0f, nowVec.y*130f), Quaternion.Euler(0f, 0f, 0f))).GetComponent<Map>();
-		temp.gameObject.name=mapLoader.maps[index].name;
+		Map tile=Instantiate(mapLoader.maps[index], new Vector3(nowVec.x*130f, 0f, nowVec.y*130f), Quaternion.Euler(0f, 0f, 0f)).GetComponent<Map>();
+		tile.gameObject.name=mapLoader.maps[index].name;
 
 		// Rotation is chosen after placement, so the tile's position uses the previous exit and
 		// its exit feeds the next tile.
-		temp.ChooseRotateRandom(lastIn);
+		tile.ChooseRotateRandom(lastIn);
 
-		temp.transform.parent=this.transform;
-		loadmap.Add(temp);
+		tile.transform.parent=this.transform;
+		loadmap.Add(tile);
 
 		mapIndex.Add(nowVec);
 		// New tiles start with their stop off. Set entries true by hand to keep a stop and add its
 		// ParkArea as a mission.
 		stopsActive.Add(false);
-		mapsName.Add (temp.gameObject.name);
-		mapsPosition.Add (temp.transform.position);
-		mapsAnlge.Add (temp.transform.eulerAngles);
+		mapsName.Add (tile.gameObject.name);
+		mapsPosition.Add (tile.transform.position);
+		mapsAnlge.Add (tile.transform.eulerAngles);
 		
 		
 		nowIndex++;
