@@ -13,7 +13,7 @@ public class Map : MonoBehaviour
 	public bool medium;
 	public bool hard;
 
-	private Renderer[] list;
+	private Renderer[] renderers;
 
 	public MapData[] mapDatas; 
 	public bool is90;
@@ -27,7 +27,7 @@ public class Map : MonoBehaviour
 	void Awake()
 	{
 
-		list = transform.GetComponentsInChildren<Renderer>();
+		renderers = transform.GetComponentsInChildren<Renderer>();
 
 		// Batching is delayed a tenth of a second so Start has already switched off the unused
 		// "0".."3" children before the meshes are combined.
@@ -77,9 +77,9 @@ public class Map : MonoBehaviour
 
 	void SetDisVisibal()
 	{
-		for (int i=0; i<list.Length;i++) 
+		for (int i=0; i<renderers.Length;i++) 
 		{
-			list[i].enabled = false;
+			renderers[i].enabled = false;
 		}
 	}
 
@@ -118,9 +118,9 @@ public class Map : MonoBehaviour
 
 	void SetVisibal()
 	{
-		for (int i=0; i<list.Length;i++) 
+		for (int i=0; i<renderers.Length;i++) 
 		{
-			list[i].enabled=true;
+			renderers[i].enabled=true;
 		}
 	}
 
