@@ -26,14 +26,14 @@ public class RandomStopPosition : MonoBehaviour//随便一个停车点
         if (stopPoints.Count > 0)
         {
             // The max is exclusive, so every stop point can be chosen.
-            int ss = Random.Range(0, stopPoints.Count);
-            GameObject temp = stopPoints[ss];
-            temp.name = "CarStartPoint";
+            int index = Random.Range(0, stopPoints.Count);
+            GameObject chosen = stopPoints[index];
+            chosen.name = "CarStartPoint";
             // Moves the chosen point out from under the root's hierarchy before the others are
             // destroyed.
-            temp.transform.parent = transform.root.parent;
-            temp.SetActive(true);
-            stopPoints.RemoveAt(ss);
+            chosen.transform.parent = transform.root.parent;
+            chosen.SetActive(true);
+            stopPoints.RemoveAt(index);
             for (int i = 0; i < stopPoints.Count; i++)
             {
                 stopPoints[i].DestroyObject();
