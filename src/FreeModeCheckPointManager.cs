@@ -84,8 +84,7 @@ public class FreeModeCheckPointManager : MonoBehaviour {
 
 	public Transform SearchNearstPoint(Vector3 position)
 	{
-		List<Transform> positionList=allPointList;
-		return SearchNearstPoint(ref position,positionList);
+		return SearchNearstPoint(ref position,allPointList);
 	}
 
 	public static Transform SearchNearstPoint(ref Vector3 position,List<Transform> positionList)
@@ -101,13 +100,13 @@ public class FreeModeCheckPointManager : MonoBehaviour {
 	{
 		int index=-1;
 		Vector3 dir=Vector3.zero;
-		float tmp=float.MaxValue;
+		float nearestDistance=float.MaxValue;
 		
 		for (int i=0; i<positionList.Count; i++) {
 			dir=positionList[i].transform.position-position;
-			if(dir.magnitude<tmp)
+			if(dir.magnitude<nearestDistance)
 			{
-				tmp=dir.magnitude;
+				nearestDistance=dir.magnitude;
 				index=i;
 			}
 		}
@@ -134,18 +133,18 @@ public class FreeModeCheckPointManager : MonoBehaviour {
 
 	public bool AddToConflict(Transform point)
 	{
-		bool addFlag=false;
+		bool added=false;
 		if(!conflictPointPosition.Contains(point))
 		{
 			conflictPointPosition.Add(point);
-			addFlag=true;
+			added=true;
 		}
 		// Drops the oldest entry once there are more than checkConflictCount, e.g. with 2 the
 		// third point pushes out the first.
-		if(addFlag&&conflictPointPosition.Count>checkConflictCount&&conflictPointPosition.Count>1)
+		if(added&&conflictPointPosition.Count>checkConflictCount&&conflictPointPosition.Count>1)
 		{
 			conflictPointPosition.RemoveAt(0);
 		}
-		return addFlag;
+		return added;
 	}
 }
