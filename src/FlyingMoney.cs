@@ -25,7 +25,7 @@ public class FlyingMoney : MonoBehaviour {
         if (targetText) {
             // The template stays in place; only the copy moves and is destroyed, so PlayAnim can
             // run again while an earlier copy is in flight.
-            _targetObj = Instantiate(targetText, targetText.position, targetText.rotation) as Transform;
+            _targetObj = Instantiate(targetText, targetText.position, targetText.rotation);
             _targetObj.gameObject.SetActive(true);
             _targetObj.parent = targetText.parent;
             _targetObj.localScale = Vector3.one;
@@ -74,7 +74,7 @@ public class FlyingMoney : MonoBehaviour {
         else
             _targetObj.gameObject
                 .AddComponent<CanvasGroup>()
-                .DOFade(0, animTime * 0.1f)
+                .DOFade(0, animTime * disappearTimepesent)
                 .SetUpdate(true)
                 .OnComplete(() => Destroy(copy.gameObject))
                 ;
