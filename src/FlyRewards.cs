@@ -118,10 +118,10 @@ public class FlyRewards : MonoBehaviour
 
 		if(index != -1)
 		{
-			UnityEvent tem = actionList[index].action;
-			if(tem != null)
+			UnityEvent action = actionList[index].action;
+			if(action != null)
 			{
-				tem.Invoke();
+				action.Invoke();
 			}
 		}
 		else

@@ -93,14 +93,14 @@ public class MissionArrow : MonoBehaviour
 			point2 = point2.normalized;
 
 			// Angle between the car's and the arrow's flat forward, shifted so side-on is 0; e.g.
-			// 30° apart gives -60, mm = 0.67.
-			float faA=Vector3.Angle(point,point2)-90;
-			float mm=Mathf.Abs(faA)/90f;
+			// 30° apart gives -60, alignment = 0.67.
+			float sideAngle=Vector3.Angle(point,point2)-90;
+			float alignment=Mathf.Abs(sideAngle)/90f;
 			// Tilt (x) grows as the arrow lines up with or against the car, roll (z) grows as it
 			// points sideways; value1 and value2 are the maxima.
-			angleOffset.x = mm * value1;
+			angleOffset.x = alignment * value1;
 
-			angleOffset.z=(1f-mm)*value2;
+			angleOffset.z=(1f-alignment)*value2;
 		}
 	}
 }

@@ -93,15 +93,15 @@ public class MissionHandle : MonoBehaviour {
 		for (int i=0; i < nodesSave.Count; i++) {
 			// Prefab is loaded from Resources at loadPath followed by the saved name; a missing
 			// prefab makes the cast fail.
-			GameObject obj=(GameObject)Instantiate(Resources.Load(loadPath+string.Empty+nodesSave[i].name));
-			obj.transform.position=nodesSave[i].position;
-			obj.transform.eulerAngles=nodesSave[i].angle;
-			obj.transform.localScale=nodesSave[i].scale;
-			obj.GetComponent<MissionNode>().type = nodesSave[i].type;
-			obj.transform.parent=transform;
-			obj.GetComponent<MissionNode>().missionHandle=this;
-			obj.GetComponent<MissionNode>().isaddNavigation=nodesSave[i].isAddnavigation;
-			obj.name = nodesSave[i].name;
+			GameObject node=(GameObject)Instantiate(Resources.Load(loadPath+string.Empty+nodesSave[i].name));
+			node.transform.position=nodesSave[i].position;
+			node.transform.eulerAngles=nodesSave[i].angle;
+			node.transform.localScale=nodesSave[i].scale;
+			node.GetComponent<MissionNode>().type = nodesSave[i].type;
+			node.transform.parent=transform;
+			node.GetComponent<MissionNode>().missionHandle=this;
+			node.GetComponent<MissionNode>().isaddNavigation=nodesSave[i].isAddnavigation;
+			node.name = nodesSave[i].name;
 		}
 		nodes=GetComponentsInChildren<MissionNode>();
 	}
