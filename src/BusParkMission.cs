@@ -43,10 +43,10 @@ public class BusParkMission : MonoBehaviour
 	/// <summary>
 	/// The bus is hidden at once; the first person prepares after 0.6 s and walks in after 1.5 s.
 	/// </summary>
-	void ParkOK( GameObject obj )
+	void ParkOK( GameObject parkCube )
 	{
 		detect = true;
-		info = obj.GetComponent<BusRoadInfo> ();
+		info = parkCube.GetComponent<BusRoadInfo> ();
 		DOVirtual.DelayedCall (0.6f, delegate 
 		{
 			SetGetReady ();

@@ -51,12 +51,12 @@ public class DancePeople : MonoBehaviour
 	public void WalkToTarget(Transform[] points, bool startWalk = true)
 	{
 		this.walkPoints = points;
-		Vector3 vector = Vector3.zero;
+		Vector3 position = Vector3.zero;
 		for (int i = 0; i < this.walkPoints.Length; i++)
 		{
-			vector = this.walkPoints[i].position;
-			vector.y = base.transform.position.y;
-			this.walkPoints[i].position = vector;
+			position = this.walkPoints[i].position;
+			position.y = base.transform.position.y;
+			this.walkPoints[i].position = position;
 		}
 		base.transform.position = new Vector3(this.walkPoints[0].position.x, this.walkPoints[0].position.y, this.walkPoints[0].position.z);
 		// An object with its own Animator has no police and passenger to straighten.

@@ -35,9 +35,9 @@ public class LightButton : MonoBehaviour {
         FreshState(isOpen);
     }
 
-    public void FreshState(bool flag)
+    public void FreshState(bool open)
     {
-        if (flag)
+        if (open)
         {
             Open();
         }
@@ -48,7 +48,7 @@ public class LightButton : MonoBehaviour {
 
         if(!string.IsNullOrEmpty(soundEffect))
         {
-            if(flag)
+            if(open)
             {
                 MasterAudio.PlaySound(soundEffect);
             }

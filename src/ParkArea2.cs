@@ -54,8 +54,8 @@ public class ParkArea2 : MonoBehaviour {
 					// stops further updates.
 					time = completeTime;
 					succeed = true;
-                    Hashtable a = new Hashtable();
-                    a.Add("fuck", this.gameObject);
+                    Hashtable args = new Hashtable();
+                    args.Add("fuck", this.gameObject);
 					this.gameObject.SendMessage("ParkOK", center.target.gameObject, SendMessageOptions.DontRequireReceiver);
                     NotificationCenter.DefaultCenter.PostNotification(this, ParkCompleteSendMessge);
 				}
