@@ -245,10 +245,10 @@ public class CarParkGameRule : MonoBehaviour
 			if (motos[i] == null || !motos[i].gameObject.activeInHierarchy)
 				continue;
 			normalRobberMove robber = motos[i].GetComponentInChildren<normalRobberMove>();
-			float d = Vector3.Distance(motos[i].position, userCar.transform.position);
-			if (robber != null && !caught.Contains(robber) && d < bestDistance) {
+			float distance = Vector3.Distance(motos[i].position, userCar.transform.position);
+			if (robber != null && !caught.Contains(robber) && distance < bestDistance) {
 				best = motos[i];
-				bestDistance = d;
+				bestDistance = distance;
 			}
 		}
 		return best;
