@@ -1,4 +1,4 @@
-// I Editor commands: a component's [ContextMenu] command runs from the host's menu, as the
+// Editor commands: a component's [ContextMenu] command runs from the host's menu, as the
 // editor's menu runs it.
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// A3 Leaving the game: Escape on a menu scene asks for an interstitial and opens the exit dialog.
+// Leaving the game: Escape on a menu scene asks for an interstitial and opens the exit dialog.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// A1 Game data and saved progress: the data loads, a changed field is saved and comes back after a
+// Game data and saved progress: the data loads, a changed field is saved and comes back after a
 // restart, a reset field returns to its default.
 using GameDataEditor;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// D Garage: browsing the cars, unlocking by the unlock type, paint and wheels, upgrades, then the
+// Garage: browsing the cars, unlocking by the unlock type, paint and wheels, upgrades, then the
 // rules they rest on: only an unlocked car is kept, the unlock type picks the payments, the price
 // checks, the upgrade's top level.
 using System;

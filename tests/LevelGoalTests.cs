@@ -1,4 +1,4 @@
-// G The level's goals and ends: parking a mission's thief, the bus's passengers, a won level's
+// The level's goals and ends: parking a mission's thief, the bus's passengers, a won level's
 // result, a lost one's skip, free-ride checkpoints and the flying gift; then the rules they rest
 // on: stars by the time left, the win and fail conditions, the gift's weighted draw.
 using GameDataEditor;

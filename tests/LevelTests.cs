@@ -1,4 +1,4 @@
-// F A level runs: a level starts from its data with the chosen car, and the car drives from its
+// A level runs: a level starts from its data with the chosen car, and the car drives from its
 // controls; then the rules they rest on: the level's record by mode, HP from the car's upgrades,
 // the clock stopping while paused, fuel spent while the gas is held and filled while it is released.
 using GameDataEditor;

@@ -1,4 +1,4 @@
-// B Menus: the scene flow, the top bar, the back button and the money display, then the widget
+// Menus: the scene flow, the top bar, the back button and the money display, then the widget
 // stack, notifications and tweens they rest on.
 using milaTor.Widget;
 using UnityEngine;

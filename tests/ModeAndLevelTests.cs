@@ -1,4 +1,4 @@
-// C Modes and levels: Cover's modes, free ride's unlock, the level select, day or night and the
+// Modes and levels: Cover's modes, free ride's unlock, the level select, day or night and the
 // skip-level button, then the rules they rest on: the stars threshold, hard levels opened by
 // stars, the level record by mode.
 using System;

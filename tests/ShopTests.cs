@@ -1,4 +1,4 @@
-// E Shop, offers and daily rewards: the shop, offers and remove-ads billed through the stand-in,
+// Shop, offers and daily rewards: the shop, offers and remove-ads billed through the stand-in,
 // the daily bonus and its streak, the daily spin; then the rules they rest on. Yesterday or a gap
 // is the saved day in PlayerPrefs.
 using System;

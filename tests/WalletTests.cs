@@ -1,4 +1,4 @@
-// A2 Wallet and stock: Main's earn and pay for coins and gold, the balance check, and the stock
+// Wallet and stock: Main's earn and pay for coins and gold, the balance check, and the stock
 // rules of SellUnlockItems.
 using GameDataEditor;
 using Xunit;

@@ -1,4 +1,4 @@
-// H Thieves, traffic and the living world: a later level opens with the robbery, then the car
+// Thieves, traffic and the living world: a later level opens with the robbery, then the car
 // catches each thief, is paid and wins; traffic drives its lanes and the AI car its road points;
 // the town takes its parked cars, people and animals, its garage opens for the car and its lights
 // and belt run. Then the rules they rest on: the catch distance, a bomb's damage, a turn-back
