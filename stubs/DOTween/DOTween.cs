@@ -337,7 +337,7 @@ namespace DG.Tweening
 
 		public static Tweener To (DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration)
 		{
-			return new Tweener (null, () => ShortcutExtensions.F (getter ()), v => setter (ShortcutExtensions.C (v)), ShortcutExtensions.F (endValue), duration);
+			return new Tweener (null, () => ShortcutExtensions.ToFloats (getter ()), v => setter (ShortcutExtensions.ToColor (v)), ShortcutExtensions.ToFloats (endValue), duration);
 		}
 
 		/// <summary>

@@ -9,24 +9,24 @@ namespace DG.Tweening
 {
 	public static class ShortcutExtensions
 	{
-		internal static float[] F (Vector3 v) { return new float[] { v.x, v.y, v.z }; }
+		internal static float[] ToFloats (Vector3 v) { return new float[] { v.x, v.y, v.z }; }
 
-		internal static float[] F (Color c) { return new float[] { c.r, c.g, c.b, c.a }; }
+		internal static float[] ToFloats (Color c) { return new float[] { c.r, c.g, c.b, c.a }; }
 
-		internal static Vector3 V (float[] v) { return new Vector3 (v [0], v [1], v [2]); }
+		internal static Vector3 ToVector3 (float[] v) { return new Vector3 (v [0], v [1], v [2]); }
 
-		internal static Color C (float[] v) { return new Color (v [0], v [1], v [2], v [3]); }
+		internal static Color ToColor (float[] v) { return new Color (v [0], v [1], v [2], v [3]); }
 
 		static Tweener To (Object target, System.Func<Vector3> getter, System.Action<Vector3> setter, Vector3 endValue, float duration, bool snapping)
 		{
-			Tweener t = new Tweener (target, () => F (getter ()), v => setter (V (v)), F (endValue), duration);
+			Tweener t = new Tweener (target, () => ToFloats (getter ()), v => setter (ToVector3 (v)), ToFloats (endValue), duration);
 			t.snapping = snapping;
 			return t;
 		}
 
 		static Tweener To (Object target, System.Func<Color> getter, System.Action<Color> setter, Color endValue, float duration)
 		{
-			return new Tweener (target, () => F (getter ()), v => setter (C (v)), F (endValue), duration);
+			return new Tweener (target, () => ToFloats (getter ()), v => setter (ToColor (v)), ToFloats (endValue), duration);
 		}
 
 		public static Tweener DOMove (this Transform target, Vector3 endValue, float duration, bool snapping = false)
