@@ -64,19 +64,19 @@ namespace EnhancedUI.EnhancedScroller
 				return;
 			center = Loop ? Wrap (center) : Mathf.Clamp (center, 0, count - 1);
 			float x = 0f, shift = 0f;
-			for (int c = center - visibleCells / 2; c < center - visibleCells / 2 + visibleCells; c++) {
-				if (!Loop && (c < 0 || c >= count))
+			for (int cellIndex = center - visibleCells / 2; cellIndex < center - visibleCells / 2 + visibleCells; cellIndex++) {
+				if (!Loop && (cellIndex < 0 || cellIndex >= count))
 					continue;
-				int d = Wrap (c);
-				EnhancedScrollerCellView v = Delegate.GetCellView (this, d, c);
-				float size = Delegate.GetCellViewSize (this, d);
-				v.dataIndex = d;
-				v.cellIndex = c;
+				int dataIndex = Wrap (cellIndex);
+				EnhancedScrollerCellView v = Delegate.GetCellView (this, dataIndex, cellIndex);
+				float size = Delegate.GetCellViewSize (this, dataIndex);
+				v.dataIndex = dataIndex;
+				v.cellIndex = cellIndex;
 				v.active = true;
-				v.name = (string.IsNullOrEmpty (v.cellIdentifier) ? "Cell" : v.cellIdentifier) + " " + d;
+				v.name = (string.IsNullOrEmpty (v.cellIdentifier) ? "Cell" : v.cellIdentifier) + " " + dataIndex;
 				v.transform.SetParent (transform, false);
 				v.transform.localPosition = new Vector3 (x + size / 2f, 0f, 0f);
-				if (c == center)
+				if (cellIndex == center)
 					shift = x + size / 2f;
 				x += size;
 				activeCellViews.Add (v);
