@@ -82,8 +82,7 @@ namespace UnityEngine
 						Engine.assetDepth--;
 					}
 				} else if (file != null) {
-					TextAsset text = new TextAsset (File.ReadAllText (file));
-					res = text;
+					res = new TextAsset (File.ReadAllText (file));
 				}
 				if (res != null) {
 					res.name = Path.GetFileName (path);
