@@ -6,9 +6,9 @@ public partial class SimplePeopleSetter {
 	/// The type shown: the name of the first renderer whose object is active, or "" when none is.
 	/// </summary>
 	static string GetType<T>(List<T> rendererList) where T:Renderer{
-		for (int privenia = 0; privenia < rendererList.Count; privenia++) {
-			if (rendererList [privenia] != null && rendererList [privenia].gameObject.activeSelf) {
-				return rendererList [privenia].name;
+		for (int i = 0; i < rendererList.Count; i++) {
+			if (rendererList [i] != null && rendererList [i].gameObject.activeSelf) {
+				return rendererList [i].name;
 			}
 		}
 
@@ -21,19 +21,19 @@ public partial class SimplePeopleSetter {
 	/// </summary>
 	static void SetType<T>(string typeName,List<T> rendererList) where T:Renderer{
 		bool known = false;
-		for (int privenia = 0; privenia < rendererList.Count; privenia++) {
-			if (rendererList [privenia] != null && rendererList [privenia].name == typeName) {
+		for (int i = 0; i < rendererList.Count; i++) {
+			if (rendererList [i] != null && rendererList [i].name == typeName) {
 				known = true;
 			}
 		}
 		if (!known) {
 			return;
 		}
-		for (int privenia = 0; privenia < rendererList.Count; privenia++) {
-			if (rendererList [privenia] != null) {
-				bool show = rendererList [privenia].name == typeName;
-				if (rendererList [privenia].gameObject.activeSelf != show) {
-					rendererList [privenia].gameObject.SetActive (show);
+		for (int i = 0; i < rendererList.Count; i++) {
+			if (rendererList [i] != null) {
+				bool show = rendererList [i].name == typeName;
+				if (rendererList [i].gameObject.activeSelf != show) {
+					rendererList [i].gameObject.SetActive (show);
 				}
 			}
 		}

@@ -16,8 +16,8 @@ public partial class SimplePeopleSetter : MonoBehaviour {
 	void InitValues(){
 		baseTypeItem.Clear ();
 		subTypeItem.Clear ();
-		for (int privenia = 0; privenia < transform.childCount; privenia++) {
-			Transform child = this.transform.GetChild (privenia);
+		for (int i = 0; i < transform.childCount; i++) {
+			Transform child = this.transform.GetChild (i);
 			if (child.name.StartsWith ("mesh_base", System.StringComparison.OrdinalIgnoreCase)) {
 				this.baseTypeItem.Add (child.GetComponent<SkinnedMeshRenderer> ());
 			} else if (child.name.StartsWith ("mesh_", System.StringComparison.OrdinalIgnoreCase)) {
@@ -80,19 +80,19 @@ public partial class SimplePeopleSetter : MonoBehaviour {
 	/// Null entries are skipped.
 	/// </summary>
 	static void SetMaterial<T>(Material material,List<T> rendererList) where T:Renderer{
-		for (int privenia = 0; privenia < rendererList.Count; privenia++) {
-			if (rendererList [privenia] != null) {
-				if (rendererList [privenia].sharedMaterial != material) {
-					rendererList [privenia].sharedMaterial = material;
+		for (int i = 0; i < rendererList.Count; i++) {
+			if (rendererList [i] != null) {
+				if (rendererList [i].sharedMaterial != material) {
+					rendererList [i].sharedMaterial = material;
 				}
 			}
 		}
 	}
 
 	public static Material GetMaterial<T>(List<T> rendererList) where T:Renderer{
-		for (int privenia = 0; privenia < rendererList.Count; privenia++) {
-			if (rendererList [privenia] != null) {
-				return rendererList [privenia].sharedMaterial;
+		for (int i = 0; i < rendererList.Count; i++) {
+			if (rendererList [i] != null) {
+				return rendererList [i].sharedMaterial;
 			}
 		}
 
