@@ -62,7 +62,7 @@ public abstract class AiBase : MonoBehaviour
 		Ray ray = new Ray(transform.position,-Vector3.up);
 		RaycastHit hit;
 		// Casts up to 100 units straight down, against the layers in layer only.
-		if(Physics.Raycast(ray,out hit,100,(int)layer)){
+		if(Physics.Raycast(ray,out hit,100,layer)){
 			float localAngle = transform.rotation.eulerAngles.y;
 			// Tilting up to the ground normal also changes yaw. The Rotate undoes the difference,
 			// so a heading of 90 that became 80 is turned back by +10.

@@ -56,7 +56,7 @@ public class BarrierCarRandomCreatorPoint : MonoBehaviour {
         instantiateObject.transform.position = targetInfo.position;
 
         // Snaps the car onto groundLayer, starting from the saved position and rotation.
-        instantiateObject.transform.position = SetGroundPosition.GetGroundPosition(instantiateObject.transform.position, (int)groundLayer, SetGroundPosition.GroundPositionType.Both);
+        instantiateObject.transform.position = SetGroundPosition.GetGroundPosition(instantiateObject.transform.position, groundLayer, SetGroundPosition.GroundPositionType.Both);
 
         return instantiateObject;
     }

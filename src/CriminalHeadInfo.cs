@@ -154,7 +154,7 @@ public class CriminalHeadInfo : MonoBehaviour
     public static CriminalHeadInfo CreateCriminalHeadInfo(CriminalHeadInfo headInfoPrefab, Transform cdPosition, Transform viewCameraTranform)
     {
         // Sits at zero local offset under cdPosition and keeps the prefab's scale.
-        CriminalHeadInfo infoInstance = (CriminalHeadInfo)Instantiate(headInfoPrefab, cdPosition.position, cdPosition.rotation);
+        CriminalHeadInfo infoInstance = Instantiate(headInfoPrefab, cdPosition.position, cdPosition.rotation);
         infoInstance.transform.SetParent(cdPosition);
         infoInstance.transform.localPosition = Vector3.zero;
         infoInstance.transform.localRotation = Quaternion.identity;

@@ -69,7 +69,7 @@ public class CriminalPrefabLoader : MonoBehaviour
             }
             // The range is scaled by 100 and reduced modulo Count, so the index is always within
             // 0..Count-1.
-            prefab = freePrefabList[((int)UnityEngine.Random.Range(0, freePrefabList.Count * 100)) % freePrefabList.Count];
+            prefab = freePrefabList[UnityEngine.Random.Range(0, freePrefabList.Count * 100) % freePrefabList.Count];
             // With cullOccupiedItem off the lists never change and repeats are allowed.
             if (cullOccupiedItem)
             {

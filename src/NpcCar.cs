@@ -68,7 +68,7 @@ public class NpcCar : MonoBehaviour
 	{
 		if (!ModeInfo.GetSington().IsInFreeMode && !ModeInfo.GetSington().IsInMissionMode)
 		{
-			this.speed = (float)CarParkGameRule.instanse.currentLevelData.RobberSpeed;
+			this.speed = CarParkGameRule.instanse.currentLevelData.RobberSpeed;
 		}
 		else if (CarParkGameRule.single.ThiefCatch == 0)
 		{

@@ -151,7 +151,7 @@ public class ThiefRoadContorller : MonoBehaviour {
         T result = null;
         if (result == null)
         {
-            result = GameObject.Instantiate(prefab) as T;
+            result = GameObject.Instantiate(prefab);
            
         }
         return result;

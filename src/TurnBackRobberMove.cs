@@ -181,7 +181,7 @@ public class TurnBackRobberMove : normalRobberMove
         {
             if (headTargets.Count > 0)
             {
-                currentHeadTarget = headTargets[((int)UnityEngine.Random.Range(0, headTargets.Count * 100)) % headTargets.Count];
+                currentHeadTarget = headTargets[UnityEngine.Random.Range(0, headTargets.Count * 100) % headTargets.Count];
                 // The animator's Left flag follows whether the chosen target's name contains Left.
                 anim.SetBool("Left", currentHeadTarget.name.Contains("Left"));
             }
