@@ -58,9 +58,8 @@ public class BomberRobberMove : normalRobberMove
             // Y stays frozen while the tween moves the bomb, then is released on completion so
             // physics takes over where the arc ends.
             bomb.ToggleFreezeYPosition(true);
-            var randomDir = bombCreatePivot.position + Vector3.right * UnityEngine.Random.Range(-bombCreateRandormOffset, bombCreateRandormOffset);
-            var finalPos = bombCreatePivot.transform.position + randomDir;
-            var middlePos = finalPos;
+            var landPos = bombCreatePivot.position + Vector3.right * UnityEngine.Random.Range(-bombCreateRandormOffset, bombCreateRandormOffset);
+            var middlePos = bombCreatePivot.transform.position + landPos;
             // Halving the sum puts the arc's high point between the two points; its height is then
             // set relative to the pivot.
             middlePos /=2;
@@ -68,7 +67,7 @@ public class BomberRobberMove : normalRobberMove
             List<Vector3> path = new List<Vector3>();
             path.Add(bombCreatePivot.position);
             path.Add(middlePos);
-            path.Add(randomDir);
+            path.Add(landPos);
             bomb.transform.DOPath(path.ToArray(), bombCreateAnimationDuration, PathType.CatmullRom, PathMode.Full3D).SetEase(bombCreateAnimationEase).
                 OnComplete(()=> { bomb.ToggleFreezeYPosition(false); });
         }

@@ -79,10 +79,10 @@ public class CriminalCameraTrack : MonoBehaviour
         {
             // The view's slide starts from the target's screen position, keeping the start pivot's
             // own z.
-            Vector3 currentViewportPoint = this.worldCamera.WorldToScreenPoint(this.target.position);
+            Vector3 currentScreenPoint = this.worldCamera.WorldToScreenPoint(this.target.position);
 
-            currentViewportPoint.z = this.showStartPivot.position.z;
-            this.showStartPivot.position = currentViewportPoint;
+            currentScreenPoint.z = this.showStartPivot.position.z;
+            this.showStartPivot.position = currentScreenPoint;
         }
 
         this.TrackCriminal();

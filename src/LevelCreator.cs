@@ -20,9 +20,9 @@ public class LevelCreator : MonoBehaviour {
 		for(int i=0;i<number;i++){
 			missionlist.RemoveAt(Random.Range(0,missionlist.Count));
 		}
-		int a = Random.Range(0,missionlist.Count);
-		startpoint.position = missionlist[a].transform.position;
-		startpoint.rotation = missionlist[a].transform.rotation;
+		int startIndex = Random.Range(0,missionlist.Count);
+		startpoint.position = missionlist[startIndex].transform.position;
+		startpoint.rotation = missionlist[startIndex].transform.rotation;
 		finallist.RemoveAt(Random.Range(0,finallist.Count));
 		// Lifts the start point 2.5 units on its own up axis.
 		startpoint.Translate(0,2.5f,0);

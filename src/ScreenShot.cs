@@ -95,14 +95,14 @@ public class Screenshot : MonoBehaviour {
     }
 
     public static string GetFileName() {
-        System.DateTime temp = System.DateTime.Now;
+        System.DateTime now = System.DateTime.Now;
         string targetFileName = string.Empty;
 
         targetFileName += GetSceneName();
 
         // Fields are not padded, e.g. scene "Main" at 9:05:07 on 3 Jan 2017 gives
         // "Main2017-1-3-9-5-7".
-        targetFileName = targetFileName + temp.Year + "-" + temp.Month + "-" + temp.Day + "-" + temp.Hour + "-" + temp.Minute + "-" + temp.Second;
+        targetFileName = targetFileName + now.Year + "-" + now.Month + "-" + now.Day + "-" + now.Hour + "-" + now.Minute + "-" + now.Second;
         return targetFileName;
     }
 

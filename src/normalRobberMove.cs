@@ -336,13 +336,13 @@ public class normalRobberMove : MonoBehaviour {
     {
         // With more than one sibling, the last one wins. With none, other stays null and nothing
         // is copied.
-        var t = gameObject.GetComponents<normalRobberMove>();
+        var siblings = gameObject.GetComponents<normalRobberMove>();
         normalRobberMove other = null;
-        for (int i = 0; i < t.Length; i++)
+        for (int i = 0; i < siblings.Length; i++)
         {
-            if (t[i] != this)
+            if (siblings[i] != this)
             {
-                other = t[i];
+                other = siblings[i];
             }
         }
         PasteComponent(this, other);
@@ -394,10 +394,10 @@ public class normalRobberMove : MonoBehaviour {
         }
 
         if (onlyMission) {
-            var ccfrom = item1.GetComponentInChildren<carchek>();
-            var ccto = item2.GetComponentInChildren<carchek>();
-            if (ccfrom != null && ccto != null) {
-                ccfrom.GetComponent<SphereCollider>().radius = ccto.GetComponent<SphereCollider>().radius;
+            var targetCheck = item1.GetComponentInChildren<carchek>();
+            var sourceCheck = item2.GetComponentInChildren<carchek>();
+            if (targetCheck != null && sourceCheck != null) {
+                targetCheck.GetComponent<SphereCollider>().radius = sourceCheck.GetComponent<SphereCollider>().radius;
             }
         }
 
