@@ -167,7 +167,7 @@ public class RoadMapCreator : MonoBehaviour {
             finalParkingLot = endTile.GetComponentInChildren<ParkingLotControl>();
         }
 
-		GameObject T_road = Instantiate(ThiefRoad, ThiefRoad.transform.position, Quaternion.identity) as GameObject;
+		GameObject T_road = Instantiate(ThiefRoad, ThiefRoad.transform.position, Quaternion.identity);
 		ThiefRoadContorller t_road = T_road.GetComponent<ThiefRoadContorller>();
         if (Application.isPlaying)
         {
