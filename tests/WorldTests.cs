@@ -48,7 +48,7 @@ public class WorldTests : GameTest
 			Host.Step ();
 		Assert.InRange (rule.motos [0].position.z, 100f, 200f);
 		Host.SetAxis ("Vertical", 0);
-		// The level's bus stop is served as its mission reports it (the bus is G's to test).
+		// The level's bus stop is served as its mission reports it (the bus is LevelGoalTests' to test).
 		NotificationCenter.DefaultCenter.PostNotification (Object.FindObjectOfType<BusParkMission> (), "BusPeopleGoInOver");
 		Host.RunSeconds (2.2f);
 		CatchCurrent (rule);
