@@ -84,11 +84,11 @@ public class RCCCarControllerV2 : MonoBehaviour
 		// A bicycle turn: the yaw rate is speed × tan(wheel angle) / wheel base; reversing turns the
 		// other way, as a car does.
 		SteeringWheenAngleDegree = steer * steerAngle;
-		float metres = speed / 3.6f;
-		float yaw = metres * Mathf.Tan (SteeringWheenAngleDegree * Mathf.Deg2Rad) / wheelBase * Mathf.Rad2Deg;
+		float metresPerSecond = speed / 3.6f;
+		float yaw = metresPerSecond * Mathf.Tan (SteeringWheenAngleDegree * Mathf.Deg2Rad) / wheelBase * Mathf.Rad2Deg;
 		transform.Rotate (0f, yaw * dt, 0f, Space.World);
 
-		Vector3 velocity = transform.forward * metres;
+		Vector3 velocity = transform.forward * metresPerSecond;
 		if (byBody)
 			rb.velocity = velocity;
 		else
