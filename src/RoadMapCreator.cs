@@ -167,8 +167,7 @@ public class RoadMapCreator : MonoBehaviour {
             finalParkingLot = endTile.GetComponentInChildren<ParkingLotControl>();
         }
 
-		GameObject T_road = Instantiate(ThiefRoad, ThiefRoad.transform.position, Quaternion.identity);
-		ThiefRoadContorller t_road = T_road.GetComponent<ThiefRoadContorller>();
+		ThiefRoadContorller t_road = Instantiate(ThiefRoad, ThiefRoad.transform.position, Quaternion.identity).GetComponent<ThiefRoadContorller>();
         if (Application.isPlaying)
         {
             // Neither free nor mission mode means a chase level: robbers are collected into motos.
