@@ -48,8 +48,8 @@ public class ParkArea : MonoBehaviour {
 					// Capped so progress ends at exactly 1.
 					time = completeTime;
 					succeed = true;	
-					Hashtable ht=new Hashtable();
-					ht.Add("fuck",this.gameObject);
+					Hashtable args=new Hashtable();
+					args.Add("fuck",this.gameObject);
 					if(bar)
 						Destroy (bar.gameObject);
 					gameObject.SendMessage ("ParkOK", center.target.gameObject, SendMessageOptions.DontRequireReceiver);
