@@ -117,31 +117,31 @@ public class ThiefRoadContorller : MonoBehaviour {
             if (Robbers [i] == null) {
                 Debug.LogError (this.gameObject.name + " --> Null elment Index " + i,this.gameObject);
             } else {
-                normalRobberMove oldPrefab = Robbers [i];
-                normalRobberMove targetPrefab = criminalPrefabLoader.RandomRobber(oldPrefab);
+                normalRobberMove oldRobber = Robbers [i];
+                normalRobberMove targetPrefab = criminalPrefabLoader.RandomRobber(oldRobber);
                 if (targetPrefab == null) {
                     Debug.LogError (i.ToString() + "Index Item --> target Prefab is null" ,this.gameObject);
                 } else {
-                    normalRobberMove newPrefab = null;
+                    normalRobberMove newRobber = null;
 
-                    newPrefab = this.InstantiatePrefab (targetPrefab);
+                    newRobber = this.InstantiatePrefab (targetPrefab);
 
                     // Parent is set first so the local position, rotation and scale copied below
                     // are in the same space as the old robber's.
-                    newPrefab.transform.SetParent (oldPrefab.transform.parent);
-                    newPrefab.transform.SetSiblingIndex (oldPrefab.transform.GetSiblingIndex ());
+                    newRobber.transform.SetParent (oldRobber.transform.parent);
+                    newRobber.transform.SetSiblingIndex (oldRobber.transform.GetSiblingIndex ());
 
-                    newPrefab.transform.localPosition = oldPrefab.transform.localPosition;
-                    newPrefab.transform.localRotation = oldPrefab.transform.localRotation;
-                    newPrefab.transform.localScale = oldPrefab.transform.localScale;
-                    newPrefab.gameObject.name = oldPrefab.gameObject.name;
-                    normalRobberMove.PasteComponent (newPrefab, oldPrefab, true);
+                    newRobber.transform.localPosition = oldRobber.transform.localPosition;
+                    newRobber.transform.localRotation = oldRobber.transform.localRotation;
+                    newRobber.transform.localScale = oldRobber.transform.localScale;
+                    newRobber.gameObject.name = oldRobber.gameObject.name;
+                    normalRobberMove.PasteComponent (newRobber, oldRobber, true);
                     // The list slot is updated before the old object goes, so Robbers never points
                     // at the destroyed robber.
-                    Robbers [i] = newPrefab;
+                    Robbers [i] = newRobber;
                     // The new robber's CarCheck takes the old one's place for OpenAll and CloseAll.
-                    CarChecks [i] = newPrefab.transform.FindChild ("CarCheck").gameObject;
-                    ExtensityMethodLibrary.ExtensityMethod.DestroyObject(oldPrefab.gameObject);
+                    CarChecks [i] = newRobber.transform.FindChild ("CarCheck").gameObject;
+                    ExtensityMethodLibrary.ExtensityMethod.DestroyObject(oldRobber.gameObject);
                 }
             }
         }
