@@ -28,20 +28,20 @@ public class CriminalHeadInfo : MonoBehaviour
     {
         List<UITween> warn = new List<UITween>();
         List<UITween> dange = new List<UITween>();
-        var tls = gameObject.GetComponentsInChildren<UITween>();
-        for (int i = 0; i < tls.Length; i++)
+        var tweens = gameObject.GetComponentsInChildren<UITween>();
+        for (int i = 0; i < tweens.Length; i++)
         {
-            if (tls[i].tweenName == "InfoWarning")
+            if (tweens[i].tweenName == "InfoWarning")
             {
-                warn.Add(tls[i]);
+                warn.Add(tweens[i]);
             }
-            else if (tls[i].tweenName == "InfoDanger")
+            else if (tweens[i].tweenName == "InfoDanger")
             {
-                dange.Add(tls[i]);
+                dange.Add(tweens[i]);
             }
             else
             {
-                Debug.Log(tls[i].gameObject.name + " --> Unknow Tween Group --> " + tls[i].tweenName, tls[i].gameObject);
+                Debug.Log(tweens[i].gameObject.name + " --> Unknow Tween Group --> " + tweens[i].tweenName, tweens[i].gameObject);
             }
         }
 
@@ -61,11 +61,11 @@ public class CriminalHeadInfo : MonoBehaviour
     /// <summary>
     /// SetActive is called only on a change.
     /// </summary>
-    public void ToggleInfo(bool flag)
+    public void ToggleInfo(bool show)
     {
-        if (this.itemInfoRoot.gameObject.activeSelf != flag)
+        if (this.itemInfoRoot.gameObject.activeSelf != show)
         {
-            this.itemInfoRoot.gameObject.SetActive(flag);
+            this.itemInfoRoot.gameObject.SetActive(show);
         }
     }
 
@@ -136,12 +136,12 @@ public class CriminalHeadInfo : MonoBehaviour
         }
 
         //fresh the direction
-        Vector3 curNor = this.itemInfoRoot.position - this.viewCameraTranform.position;
+        Vector3 cameraToItem = this.itemInfoRoot.position - this.viewCameraTranform.position;
         // Points the info along the camera-to-item direction.
-        this.itemInfoRoot.forward = curNor.normalized;
+        this.itemInfoRoot.forward = cameraToItem.normalized;
 
         //fresh the scale
-        float scaleKey = Mathf.InverseLerp(this.itemScaleDistanceRange.x, this.itemScaleDistanceRange.y, curNor.magnitude);
+        float scaleKey = Mathf.InverseLerp(this.itemScaleDistanceRange.x, this.itemScaleDistanceRange.y, cameraToItem.magnitude);
         this.itemInfoRoot.localScale = Vector3.one * Mathf.Lerp(itemScaleRange.x, itemScaleRange.y, scaleKey);
     }
 
