@@ -20,14 +20,14 @@ public class Bomb : MonoBehaviour
     /// <summary>
     /// Toggle whether or not to freeze the RigidYPosition.
     /// </summary>
-    /// <param name="flag">If set to <c>true</c> flag.</param>
-    public void ToggleFreezeYPosition(bool flag)
+    /// <param name="freeze">If set to <c>true</c> freeze.</param>
+    public void ToggleFreezeYPosition(bool freeze)
     {
         // X/Z position and rotation are always frozen. The flag only decides whether the bomb may
         // also move along Y.
         RigidbodyConstraints constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotation;
 
-        if (flag)
+        if (freeze)
         {
             constraints = constraints | RigidbodyConstraints.FreezePositionY;
         }

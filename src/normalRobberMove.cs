@@ -43,14 +43,14 @@ public class normalRobberMove : MonoBehaviour {
     /// <summary>
     /// Switches only between pause and run, so an NpcCar in any other state is left as it is.
     /// </summary>
-    public void ToggleNpcRunState(bool flag) {
+    public void ToggleNpcRunState(bool run) {
 
         if (npc != null) {
 
-            if (flag && npc.state == NpcCar.NpcCarState.pause) {
+            if (run && npc.state == NpcCar.NpcCarState.pause) {
                 npc.state = NpcCar.NpcCarState.run;
             }
-            else if (!flag && npc.state == NpcCar.NpcCarState.run) {
+            else if (!run && npc.state == NpcCar.NpcCarState.run) {
                 npc.state = NpcCar.NpcCarState.pause;
             }
         }
@@ -318,12 +318,12 @@ public class normalRobberMove : MonoBehaviour {
         }).SetUpdate(false).SetId(id);
     }
 
-    public void ToggleMapPoint(bool flag) {
+    public void ToggleMapPoint(bool show) {
 
         // The first check only mirrors the flag. The second turns the point back on whenever
         // thieves remain.
-        if (mapPoint != null && mapPoint.enabled != flag) {
-            mapPoint.enabled = flag;
+        if (mapPoint != null && mapPoint.enabled != show) {
+            mapPoint.enabled = show;
         }
         if (mapPoint != null && CarParkGameRule.instanse.ThiefNum > 0)
         {
