@@ -6,13 +6,13 @@ using DG.Tweening;
 /// </summary>
 public class LightChange : MonoBehaviour {
 
-	Light slight;
+	Light targetLight;
 	void Start () {
-		slight = GetComponent<Light>();
+		targetLight = GetComponent<Light>();
 		Sequence s=DOTween.Sequence();
-		s.Append (slight.DOColor(Color.red, 0.5f));
-		s.Append (slight.DOColor(Color.green, 0.5f));
-		s.Append (slight.DOColor(Color.blue, 0.5f));
+		s.Append (targetLight.DOColor(Color.red, 0.5f));
+		s.Append (targetLight.DOColor(Color.green, 0.5f));
+		s.Append (targetLight.DOColor(Color.blue, 0.5f));
 		// -1 means endless loops; Yoyo plays the colours back in reverse on each return.
 		s.SetLoops(-1, LoopType.Yoyo);
 	}
