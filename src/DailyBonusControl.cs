@@ -265,9 +265,9 @@ public class DailyBonusControl : MonoBehaviour
     {
         // This returns true only on the first call each day, because it saves today's value before
         // returning.
-        int todayInt = PlayerPrefs.GetInt("IsFirstEnter_TodayData", 0);
+        int savedDay = PlayerPrefs.GetInt("IsFirstEnter_TodayData", 0);
 
-        if (DateTime.Now.DayOfYear != todayInt)//判断当前天数和存储天数是否一致
+        if (DateTime.Now.DayOfYear != savedDay)//判断当前天数和存储天数是否一致
         {
             PlayerPrefs.SetInt("IsFirstEnter_TodayData", DateTime.Now.DayOfYear);
             return true;
@@ -318,10 +318,10 @@ public class DailyBonusControl : MonoBehaviour
     {
         dayList.Clear();
         // Hierarchy order becomes the day order, since the list index is the day number.
-        OneDayItem[] seqs = this.GetComponentsInChildren<OneDayItem>();
-        for (int i = 0; i < seqs.Length; i++)
+        OneDayItem[] days = this.GetComponentsInChildren<OneDayItem>();
+        for (int i = 0; i < days.Length; i++)
         {
-            dayList.Add(seqs[i]);
+            dayList.Add(days[i]);
         }
     }
 
