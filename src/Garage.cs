@@ -208,9 +208,8 @@ public class Garage : ZallalinComponent
 	/// </summary>
 	public void CheckCarSurface(){
 		if(GetNowCar().isunlock)Main.Sington().GetUserData().nowcar=GetNowCar().Key;
-		var data=cars[nowCar];
 		
-		CheckCarSurface( data);
+		CheckCarSurface( cars[nowCar]);
 		NotificationCenter.DefaultCenter.PostNotification(this, "FreashPartyBusSurface");
 	}
 	
