@@ -57,29 +57,29 @@ public class MainBackButton : MonoBehaviour {
     /// </summary>
     public static bool NeedBackButton(string backSceneName)
     {
-        bool success = false;
+        bool need = false;
         WidgetManager.Instance.ClearNullItems();
         if (WidgetPopAndCacheButton.CheckPushCacheWidgets(false))
         {
-            success = true;
+            need = true;
         }
         else if (WidgetManager.Instance.nowStackSize >= 1)
         {
-            success = true;
+            need = true;
         }
         else if (LevelAndScenePanelControl.instance != null && LevelAndScenePanelControl.instance.isShow)
         {
-            success = true;
+            need = true;
         }
         else if (SpecialOffserScroll.Instance != null && SpecialOffserScroll.Instance.inShowingItems)
         {
-            success = true;
+            need = true;
         }
         else if (!string.IsNullOrEmpty(backSceneName))
         {
-            success = true;
+            need = true;
         }
-        return success;
+        return need;
     }
 
     /// <summary>
