@@ -243,9 +243,9 @@ public class Cover : ZallalinComponent
 		}
 	}
 
-	public void ToggleShowpanel(bool flag = true)
+	public void ToggleShowpanel(bool show = true)
 	{
-		if (flag)
+		if (show)
 		{
 			AnalyticsEvent.LogItemShowEvent("Unlock Mode panel");
 			UITween.ShowTween("ModelPanel", true);

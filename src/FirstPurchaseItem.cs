@@ -113,10 +113,10 @@ public class FirstPurchaseItem : ZallalinComponent
 
         gameObject.name = sellPromotionInfoItem.Key;
     }
-    public void SetAvailbale(bool flag)
+    public void SetAvailbale(bool available)
     {
-        ToggleActive(availableFlags, flag);
-        ToggleActive(unavailableFlags, !flag);
+        ToggleActive(availableFlags, available);
+        ToggleActive(unavailableFlags, !available);
     }
     static void ToggleActive(List<GameObject> list, bool flag)
     {

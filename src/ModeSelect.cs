@@ -139,17 +139,17 @@ public class ModeSelect : MonoBehaviour
         currentModeButton = evt;
     }
 
-    public void TogglePanel(bool flag)
+    public void TogglePanel(bool show)
     {
-        TogglePanel(flag,false);
+        TogglePanel(show,false);
     }
 
-    public void TogglePanel(bool flag, bool init)
+    public void TogglePanel(bool show, bool init)
     {
         // init sets the tween end state directly, with no animation and no analytics event.
         if(init)
         {
-            if (flag)
+            if (show)
                 UITween.SetTweenTarget("ModelPanel");
             else
                 UITween.SetTweenHide("ModelPanel");
@@ -157,7 +157,7 @@ public class ModeSelect : MonoBehaviour
             return;
         }
 
-        if (flag)
+        if (show)
         {
             AnalyticsEvent.LogItemShowEvent("Unlock Mode panel");
             UITween.ShowTween("ModelPanel", true);

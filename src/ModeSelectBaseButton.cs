@@ -52,15 +52,15 @@ public class ModeSelectBaseButton : MonoBehaviour
 	/// FreshModeInfo runs only for the selected button, so unlock panels are set up only for the
 	/// mode being shown.
 	/// </summary>
-	public void FreshSelectState(bool flag)
+	public void FreshSelectState(bool selected)
 	{
-		if(flag)
+		if(selected)
 		{
 			FreshModeInfo();
 		}
 
-		UnlockTypePanel.ToggleOjectActive(selectFlags, flag);
-		UnlockTypePanel.ToggleOjectActive(unSelectFlags, !flag);
+		UnlockTypePanel.ToggleOjectActive(selectFlags, selected);
+		UnlockTypePanel.ToggleOjectActive(unSelectFlags, !selected);
 	}
 
 	public void FreshModeInfo()

@@ -54,14 +54,14 @@ public class ModeUnlockStateItems : MonoBehaviour
 
 	}
 
-	public static void AddItem(ref List<GameObject> showItems, ref List<GameObject> hideItems, bool flag, List<GameObject> items)
+	public static void AddItem(ref List<GameObject> showItems, ref List<GameObject> hideItems, bool show, List<GameObject> items)
 	{
-		AddItem(ref showItems, ref hideItems, flag, items.ToArray());
+		AddItem(ref showItems, ref hideItems, show, items.ToArray());
 	}
 
-	public static void AddItem(ref List<GameObject> showItems, ref List<GameObject> hideItems, bool flag, params GameObject[] items)
+	public static void AddItem(ref List<GameObject> showItems, ref List<GameObject> hideItems, bool show, params GameObject[] items)
 	{
-		if(flag)
+		if(show)
 		{
 			showItems.AddRange(items);
 		}

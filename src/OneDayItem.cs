@@ -35,8 +35,8 @@ public class OneDayItem : MonoBehaviour
 		SetGetNomalReward (!DailyBonusControl.HasGotNomalReward ());
 	}
 
-	public void SetGetNomalReward (bool flag) {
-		UnlockTypePanel.ToggleOjectActive (nomalRewardFlag, flag);
+	public void SetGetNomalReward (bool show) {
+		UnlockTypePanel.ToggleOjectActive (nomalRewardFlag, show);
 	}
 
 	public void SetWatchAds () {

@@ -53,7 +53,7 @@ public class SpecialOffserScroll : MonoBehaviour
 		UnlockTypePanel.ToggleOjectActive (itemsRoot, false);
 	}
 
-	public void ToggleSpecialOfferTimer (bool flag) {
-		UnlockTypePanel.ToggleOjectActive (timerRoot, flag);
+	public void ToggleSpecialOfferTimer (bool show) {
+		UnlockTypePanel.ToggleOjectActive (timerRoot, show);
 	}
 }

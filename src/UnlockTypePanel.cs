@@ -111,9 +111,9 @@ public class UnlockTypePanel : ZallalinComponent {
         SetUnlockType(availableFlag);
     }
 
-    public void SetAvailable(bool flag)
+    public void SetAvailable(bool available)
     {
-        SetUnlockType(flag);
+        SetUnlockType(available);
     }
 
     public void SetUnlockType(bool availableFlag = true)
@@ -854,9 +854,9 @@ public class UnlockTypePanel : ZallalinComponent {
     /// <summary>
     ///  将 items 分别添加到 showList 或 hideList
     /// </summary>
-    public static void AddList<T>(ref List<T> showList, ref List<T> hideList, List<T> items, bool flag)
+    public static void AddList<T>(ref List<T> showList, ref List<T> hideList, List<T> items, bool show)
     {
-        if(flag)
+        if(show)
         {
             showList.AddRange(items);
         }

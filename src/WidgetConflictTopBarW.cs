@@ -29,8 +29,8 @@ public class WidgetConflictTopBarW : Widget {
 		// bar.
 		SetState (TopBarW.instance!=null);
 	}
-	public void SetState(bool flag){
-		hasTopBar = flag;
+	public void SetState(bool withTopBar){
+		hasTopBar = withTopBar;
 		if (panelRootAdjustTopAnchor != null) {
 			if (hasTopBar) {
 				panelRootAdjustTopAnchor.offsetMax = new Vector2 (0, topBarTopAdjustValue);
